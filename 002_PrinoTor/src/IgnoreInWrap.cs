@@ -1,0 +1,8 @@
+using System;
+[AttributeUsage(AttributeTargets.All)]
+public class IgnoreInWrap : Attribute
+{
+    public IgnoreInWrap()
+    {
+    }
+}

@@ -1,0 +1,84 @@
+namespace PrinoTor.Obnonex.LKPY
+{
+    using PrinoTor.Obnonex.MJ;
+    using UnityEngine;
+
+    /// <summary>
+    /// Pool for effects, flying coins and prizes, reached through a static Instance.
+    /// </summary>
+    public class LYPYGameSpawnManager : SpawnManager
+    {
+        private static LYPYGameSpawnManager instance = null;
+        public static LYPYGameSpawnManager Instance { get { return instance; } }
+        private void Awake()
+        {
+            // Only the first instance is kept; later ones leave it unchanged.
+            if (instance == null)
+            {
+                instance = this;
+            }
+        }
+
+        private void Start()
+        {
+            // Sets the instance again in Start in case Awake found an earlier one.
+            this.Awake();
+        }
+
+        private void OnDestroy()
+        {
+            if (instance != null)
+            {
+                instance = null;
+            }
+        }
+
+        public static GameObject OnSpawnEffectByName(string name)
+        {
+            GameObject effBulletNet = Instance.Fetch(name);
+            if (effBulletNet != null)
+            {
+                // The scale is 36 on X and Z and 1 on Y.
+                effBulletNet.transform.localScale = new Vector3(36f, 1f, 36f);
+                return effBulletNet;
+            }
+            else
+            {
+                Debug.LogError("Spwan BulletNet Error !!");
+                return null;
+            }
+        }
+
+        public static GameObject OnSpwanCoin()
+        {
+
+            GameObject effBulletNet = Instance.Fetch("CoinContainer");
+            if (effBulletNet != null)
+            {
+                effBulletNet.transform.localScale = new Vector3(1f, 1f, 1f);
+                return effBulletNet;
+            }
+            else
+            {
+                Debug.LogError("Spwan Coin Error !!");
+                return null;
+            }
+        }
+
+        public static GameObject OnSpwanPresent()
+        {
+
+            GameObject effBulletNet = Instance.Fetch("PresentContainer");
+            if (effBulletNet != null)
+            {
+                effBulletNet.transform.localScale = new Vector3(1f, 1f, 1f);
+                return effBulletNet;
+            }
+            else
+            {
+                Debug.LogError("Spwan Coin Error !!");
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+namespace PrinoTor.Obnonex.LKPY
+{
+    /// <summary>
+    /// Pool of target objects. It registers its instance and clears it on destroy the same way as
+    /// the UI spawn manager.
+    /// </summary>
+    public class TargetSpawnManager : PrinoTor.Obnonex.MJ.SpawnManager
+    {
+        private static TargetSpawnManager instance = null;
+
+        public static TargetSpawnManager Instance
+        {
+            get { return TargetSpawnManager.instance; }
+        }
+
+        void Awake()
+        {
+            if (instance == null)
+            {
+                instance = this;
+            }
+        }
+
+        void Start()
+        {
+            this.Awake();
+        }
+
+        void OnDestroy()
+        {
+            if (instance != null)
+            {
+                instance = null;
+            }
+        }
+
+        public static GameObject OnSpwan(string name)
+        {
+            string containerName = name;
+            GameObject loChildNode = TargetSpawnManager.Instance.Fetch(containerName);
+            if (loChildNode != null)
+            {
+                // Removes any iTween left on a reused object so an earlier tween does not keep
+                // moving it.
+                iTween loChildNodeComponent = loChildNode.GetComponent<iTween>();
+                if (loChildNodeComponent != null)
+                {
+                    UnityEngine.Object.Destroy(loChildNodeComponent); 
+                }
+
+                return loChildNode;
+            }
+
+            // The message names FishContainer whatever name was asked for.
+            UnityEngine.Debug.LogError("Spwan FishContainer Error !!");
+
+            return null;
+        }
+    }
+}
