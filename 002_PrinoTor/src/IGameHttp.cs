@@ -1,0 +1,4 @@
+public interface IGameHttp
+{
+    void OnResponse(GameHttp http, object result, string err);
+}

@@ -1,0 +1,46 @@
+using System;
+using LuaInterface;
+
+public class ParticleAnimatorWrap
+{
+	public static LuaMethod[] regs = new LuaMethod[]
+	{
+		new LuaMethod("New", _CreateParticleAnimator),
+		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("__eq", Lua_Eq),
+	};
+
+	static LuaField[] fields = new LuaField[]
+	{
+	};
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateParticleAnimator(IntPtr L)
+	{
+		LuaDLL.luaL_error(L, "ParticleAnimator class does not have a constructor function");
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, typeof(UnityEngine.ParticleAnimator));
+		return 1;
+	}
+
+	public static void Register(IntPtr L)
+	{
+		LuaScriptMgr.RegisterLib(L, "UnityEngine.ParticleAnimator", typeof(UnityEngine.ParticleAnimator), regs, fields, typeof(UnityEngine.Component));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Lua_Eq(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.Object arg0 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object arg1 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		bool o = arg0 == arg1;
+		LuaScriptMgr.Push(L, o);
+		return 1;
+	}
+}
