@@ -244,6 +244,39 @@ public class MainLoadPageStack : GamePage
 
         MianPanel = go;
 
+        // The splash is the screen each boot step reports to; the boot starts once it is up.
+        LoadConfig config = SingletonMono<LoadConfig>.Instance;
+        config.loadConfig = v => ShowProgress("LoadConfig", v, config.Complete);
+        config.showQQ = () => ShowTip("showQQ");
+        SingletonMono<Unpack>.Instance.unpackResouce = (file, count, index) => ShowProgress("Unpack " + file, (float)index / count, null);
+        CheckUpdate check = SingletonMono<CheckUpdate>.Instance;
+        check.check = v => ShowProgress("CheckUpdate", v, check.Complete);
+        SingletonMono<ResourceUpdateManager>.Instance.updateResourceDelegate = (count, totalRam, index, ram) => ShowProgress("UpdateResource " + Util.ByteConvert(ram) + "/" + Util.ByteConvert(totalRam), index < 0 ? 0 : (float)index / count, null);
+        LoadResouce resouce = SingletonMono<LoadResouce>.Instance;
+        resouce.loadResouce = v => ShowProgress("LoadResouce", v, resouce.Complete);
+        ioo.gameManager.loadTip = ShowTip;
+        ioo.gameManager.LoadPlatformConfig();
+    }
+
+    /// <summary>
+    /// Slot 3 of the splash's WidgetReference is its progress bar; a step whose progress is full
+    /// is completed, and so is one still reporting after the splash has gone with the first page.
+    /// </summary>
+    void ShowProgress(string step, float value, System.Action complete)
+    {
+        if (MianPanel == null) value = 1f;
+        else (MianPanel.GetComponent<WidgetReference>().GetComponentByIndex(3) as UISlider).value = value;
+        GameDebug.Log(step + " " + Mathf.RoundToInt(value * 100) + "%");
+        if (complete != null && value >= 1f) complete();
+    }
+
+    /// <summary>
+    /// Slot 4 of the splash's WidgetReference is its tip.
+    /// </summary>
+    void ShowTip(string tip)
+    {
+        if (MianPanel != null) (MianPanel.GetComponent<WidgetReference>().GetComponentByIndex(4) as UILabel).text = tip;
+        GameDebug.Log(tip);
     }
 
     /// <summary>

@@ -54,6 +54,8 @@ public partial class LuaScriptMgr
 	public static void Push(IntPtr L, double d) { PushNumber(S(L), d); }
 	public static void Push(IntPtr L, bool b) { S(L).PushBoolean(b); }
 	public static void Push(IntPtr L, string str) { PushString(S(L), str); }
+	// Unity objects convert to bool implicitly; this keeps them from going to Lua as booleans.
+	public static void Push(IntPtr L, UnityEngine.Object o) { Push(L, (object)o); }
 	public static void PushObject(IntPtr L, object o) { Push(L, o); }
 	public static void PushVarObject(IntPtr L, object o) { Push(L, o); }
 	public static void PushArray(IntPtr L, Array a) { Push(L, a); }

@@ -72,7 +72,27 @@ return wrap, getpath, setmetatable({}, { __mode = 'v' }), debug.traceback";
 		state.NewTable();
 		SetMetamethods(state, null, null);
 		plainMetaRef = state.Ref(LuaRegistry.Index);
+		PushFunction(state, Print);
+		state.SetGlobal("print");
 		LuaBinder.Bind(state.Handle);
+	}
+
+	// As under uLua, Lua's print goes to the engine's log.
+	static int Print(IntPtr L)
+	{
+		Lua s = Lua.FromIntPtr(L);
+		int n = s.GetTop();
+		var parts = new string[n];
+		for (int i = 1; i <= n; i++)
+		{
+			s.GetGlobal("tostring");
+			s.PushCopy(i);
+			s.Call(1, 1);
+			parts[i - 1] = ToStr(s, -1);
+			s.Pop(1);
+		}
+		UnityEngine.Debug.Log(string.Join("\t", parts));
+		return 0;
 	}
 
 	public void Start() { }

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using PrinoTor.Obnonex.MJ.Audio;
+using UnityEngine;
+
+/// <summary>
+/// The start: does Unity's part and no more. It sets up the engine stand-in, builds the start-up
+/// objects that the game's scene would hold, then runs frames until Application.Quit or Ctrl-C.
+/// </summary>
+public static class Program
+{
+    public static void Main()
+    {
+        string root = FindRoot();
+        Setup(Setting("GAME_ASSETS", Path.Combine(root, "Assets")),
+            Setting("GAME_PERSISTENT", Path.Combine(root, "Persistent")),
+            Setting("GAME_PLATFORM", "LinuxPlayer"),
+            Setting("GAME_WEB_URL", null),
+            Setting("GAME_MASTER_HOST", null));
+        Console.CancelKeyPress += (sender, e) => { e.Cancel = true; Application.Quit(); };
+        Engine.ReadConsoleKeys();
+        Engine.Run();
+    }
+
+    /// <summary>
+    /// The engine's paths and platform, the update service and master host, and the scene's
+    /// start-up objects with the fields the inspector would fill.
+    /// </summary>
+    public static GameManager Setup(string assets, string persistent, string platform, string webUrl, string masterHost)
+    {
+        Engine.DataPath = assets;
+        Engine.PersistentDataPath = persistent;
+        Engine.Platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), platform);
+        if (webUrl != null) Const.WebUrl = webUrl;
+        if (masterHost != null) Const.masterAddress = masterHost;
+        Directory.CreateDirectory(persistent);
+        Loom.Initialize();
+
+        GameObject go = new GameObject("GameManager");
+        go.SetActive(false);
+        GameManager gameManager = go.AddComponent<GameManager>();
+        gameManager.Materail = new Material(Shader.Find("Particles/Additive"));
+        go.AddComponent<AudioManager>().audioList = go.AddComponent<AudioResourceList>();
+        go.AddComponent<NetworkDetecting>();
+        go.SetActive(true);
+        return gameManager;
+    }
+
+    static string Setting(string name, string fallback)
+    {
+        string value = Environment.GetEnvironmentVariable(name);
+        return string.IsNullOrEmpty(value) ? fallback : value;
+    }
+
+    static string FindRoot()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (dir != null && !File.Exists(Path.Combine(dir, "Game.sln"))) dir = Path.GetDirectoryName(dir);
+        return dir ?? Directory.GetCurrentDirectory();
+    }
+}
