@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using PrinoTor.Obnonex.MJ.Audio;
 using UnityEngine;
@@ -15,8 +16,8 @@ public static class Program
         Setup(Setting("GAME_ASSETS", Path.Combine(root, "Assets")),
             Setting("GAME_PERSISTENT", Path.Combine(root, "Persistent")),
             Setting("GAME_PLATFORM", "LinuxPlayer"),
-            Setting("GAME_WEB_URL", null),
-            Setting("GAME_MASTER_HOST", null));
+            Setting("GAME_WEB_URL", "http://127.0.0.1:8080/service/sync/resversion?"),
+            Setting("GAME_MASTER_HOST", "127.0.0.1:8080"));
         Console.CancelKeyPress += (sender, e) => { e.Cancel = true; Application.Quit(); };
         Engine.ReadConsoleKeys();
         Engine.Run();
@@ -35,14 +36,26 @@ public static class Program
         if (masterHost != null) Const.masterAddress = masterHost;
         Directory.CreateDirectory(persistent);
         Loom.Initialize();
+        // The receiver of native messages: the bridge tells native code its name.
+        GameObject receiver = new GameObject("NativePlatformMessageManager");
+        receiver.AddComponent<NativePlatformMessageManager>();
+        CrossPlatformInterface.platform.OnSetReciverName(receiver.name);
 
         GameObject go = new GameObject("GameManager");
         go.SetActive(false);
         GameManager gameManager = go.AddComponent<GameManager>();
         gameManager.Materail = new Material(Shader.Find("Particles/Additive"));
-        go.AddComponent<AudioManager>().audioList = go.AddComponent<AudioResourceList>();
+        AudioManager audio = go.AddComponent<AudioManager>();
+        audio.audioList = go.AddComponent<AudioResourceList>();
+        audio.audioList.AudioList = new List<AudioClip>();
         go.AddComponent<NetworkDetecting>();
         go.SetActive(true);
+
+        // HTTP for Lua: the request pool with its GameHttp components, and the mediator that answers Lua.
+        GameObject http = new GameObject("GameHttpRequest");
+        GameHttpRequest request = http.AddComponent<GameHttpRequest>();
+        for (int i = 0; i < 4; i++) request.mGameHttpList.Add(http.AddComponent<GameHttp>());
+        http.AddComponent<LuaHttpMediator>();
         return gameManager;
     }
 

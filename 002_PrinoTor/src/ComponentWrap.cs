@@ -12,6 +12,8 @@ public class ComponentWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("gameObject", get_gameObject, null),
+		new LuaField("transform", get_transform, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -31,6 +33,24 @@ public class ComponentWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.Component", typeof(UnityEngine.Component), regs, fields, typeof(UnityEngine.Object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_gameObject(IntPtr L)
+	{
+		UnityEngine.Component obj = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Component;
+		if (obj == null) LuaDLL.luaL_error(L, "attempt to index gameObject on a nil value");
+		LuaScriptMgr.Push(L, obj.gameObject);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_transform(IntPtr L)
+	{
+		UnityEngine.Component obj = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Component;
+		if (obj == null) LuaDLL.luaL_error(L, "attempt to index transform on a nil value");
+		LuaScriptMgr.Push(L, obj.transform);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -47,15 +47,16 @@ public class DownLoader : BaseLua
         {
             preSceneType = sceneType;
         }
-        // A bundle that another page already holds is not queued, so the page's expected count
-        // drops by one. Otherwise the queue could never reach LoadCount.
+        // A bundle that another page already holds is not queued: it completes at once, so the
+        // page's expected count drops by one (and the last one still builds the page). Otherwise
+        // the queue could never reach LoadCount.
         if (!isExist)
         {
             arrayBundle.Add(gameBundle);
         }
         else
         {
-            curpage.LoadCount--;
+            LoadComplete(gameBundle, sceneType, AssetType.Normal);
         }
 
         // Loading starts only after every bundle the page expects is either queued or counted out.

@@ -7,6 +7,8 @@ public class GameObjectWrap
 	{
 		new LuaMethod("New", _CreateGameObject),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("GetComponent", GetComponent),
+		new LuaMethod("Find", Find),
 		new LuaMethod("__eq", Lua_Eq),
 	};
 
@@ -38,6 +40,25 @@ public class GameObjectWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.GameObject", typeof(UnityEngine.GameObject), regs, fields, typeof(UnityEngine.Object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetComponent(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.GameObject obj = LuaScriptMgr.GetUnityObject<UnityEngine.GameObject>(L, 1);
+		UnityEngine.Component o = obj.GetComponent(LuaScriptMgr.GetLuaString(L, 2));
+		LuaScriptMgr.Push(L, o);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Find(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 1);
+		UnityEngine.GameObject o = UnityEngine.GameObject.Find(LuaScriptMgr.GetLuaString(L, 1));
+		LuaScriptMgr.Push(L, o);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

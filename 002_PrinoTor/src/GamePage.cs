@@ -242,15 +242,15 @@ public class GamePage : BasePage
             { 
                 if (gameBundle.bundle != null)
                 {
-                    if (assetType == AssetType.WINDOW)
+                    // DownLoader reports the panel bundle as Normal (it never sends WINDOW).
+                    if (assetType != AssetType.Atlas)
                     {
                         StartCoroutine(CreateDialog(gameBundle));
                     }
                     else
                     {
-                        // A non-window asset, such as an atlas, is looked up in dialogDic to find
-                        // the panel bundle it was loaded for. The dialog is then built from that
-                        // panel bundle.
+                        // An atlas is looked up in dialogDic to find the panel bundle it was
+                        // loaded for. The dialog is then built from that panel bundle.
                         GameBundle bundle = GamePageStackManager.Instance.bundleContainer.GetBundleByName(dialogDic[gameBundle.bundleName]);
                         StartCoroutine(CreateDialog(bundle));
                     }

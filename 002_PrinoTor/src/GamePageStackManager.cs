@@ -128,6 +128,9 @@ public class GamePageStackManager : MonoBehaviour
 			// after one run.
 			pageContainer.removeUnusePage += RemoveUnusePage;
 		}
+		// A page whose load failed never raised enterPage: its subscription is dropped first, so
+		// the next page enters once.
+		pageContainer.enterPage -= EnterPage;
 		pageContainer.enterPage += EnterPage;
 		pageContainer.InitOneGamePage(belong,pageName,mode);
 		if(showLoadingWait)
@@ -156,6 +159,7 @@ public class GamePageStackManager : MonoBehaviour
         {
             pageContainer.removeUnusePage += RemoveUnusePage;
         }
+        pageContainer.enterPage -= EnterPage;
         pageContainer.enterPage += EnterPage;
         pageContainer.InitOneGamePage(pageInfo, mode);
         if (showLoadingWait)

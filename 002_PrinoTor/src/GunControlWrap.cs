@@ -7,6 +7,7 @@ public class GunControlWrap
 	{
 		new LuaMethod("New", _CreateGunControl),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("QuaternionR", QuaternionR),
 		new LuaMethod("__eq", Lua_Eq),
 	};
 
@@ -31,6 +32,15 @@ public class GunControlWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "GunControl", typeof(GunControl), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int QuaternionR(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 3);
+		GunControl obj = LuaScriptMgr.GetUnityObject<GunControl>(L, 1);
+		obj.QuaternionR((float)LuaScriptMgr.GetNumber(L, 2), (int)LuaScriptMgr.GetNumber(L, 3));
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -7,6 +7,7 @@ public class GunFireWrap
 	{
 		new LuaMethod("New", _CreateGunFire),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("OnFire", OnFire),
 		new LuaMethod("__eq", Lua_Eq),
 	};
 
@@ -31,6 +32,14 @@ public class GunFireWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "GunFire", typeof(GunFire), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnFire(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 1);
+		LuaScriptMgr.GetUnityObject<GunFire>(L, 1).OnFire();
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

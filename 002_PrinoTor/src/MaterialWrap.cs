@@ -5,6 +5,7 @@ public class MaterialWrap
 {
 	public static LuaMethod[] regs = new LuaMethod[]
 	{
+		new LuaMethod("GetFloat", GetFloat),
 		new LuaMethod("New", _CreateMaterial),
 		new LuaMethod("GetClassType", GetClassType),
 		new LuaMethod("__eq", Lua_Eq),
@@ -31,6 +32,17 @@ public class MaterialWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.Material", typeof(UnityEngine.Material), regs, fields, typeof(UnityEngine.Object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetFloat(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.Material obj = LuaScriptMgr.GetUnityObject<UnityEngine.Material>(L, 1);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 2);
+		float o = obj.GetFloat(arg0);
+		LuaScriptMgr.Push(L, o);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -7,6 +7,7 @@ public class ShortcutExtensionsWrap
 	{
 		new LuaMethod("New", _CreateShortcutExtensions),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("DOLocalPath", DOLocalPath),
 	};
 
 	static LuaField[] fields = new LuaField[]
@@ -30,5 +31,22 @@ public class ShortcutExtensionsWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "DG.Tweening.ShortcutExtensions", typeof(DG.Tweening.ShortcutExtensions), regs, fields, typeof(object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DOLocalPath(IntPtr L)
+	{
+		// The path is a Lua list of {x, y, z} points.
+		LuaScriptMgr.CheckArgsCount(L, 3);
+		UnityEngine.Transform arg0 = LuaScriptMgr.GetUnityObject<UnityEngine.Transform>(L, 1);
+		var arg1 = new System.Collections.Generic.List<UnityEngine.Vector3>();
+		foreach (object p in LuaScriptMgr.GetLuaTable(L, 2).Values)
+		{
+			LuaTable v = (LuaTable)p;
+			arg1.Add(new UnityEngine.Vector3(Convert.ToSingle(v["x"]), Convert.ToSingle(v["y"]), Convert.ToSingle(v["z"])));
+		}
+		float arg2 = (float)LuaScriptMgr.GetNumber(L, 3);
+		LuaScriptMgr.PushObject(L, DG.Tweening.ShortcutExtensions.DOLocalPath(arg0, arg1.ToArray(), arg2));
+		return 1;
 	}
 }

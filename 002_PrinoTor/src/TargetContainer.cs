@@ -77,9 +77,9 @@ public class TargetContainer : MonoBehaviour
 
         ioo.gameManager.audioMgr.PlayMusic("Fish_Coin", 0.4F, false);
 
-        // Extra coins = score / catchCharid / 2 in integer division, capped at 3. Score 40 with
-        // catchCharid 5 gives 4, capped to 3. A catchCharid of 0 throws.
-        int count = (int)(score / (ulong)catchCharid / 2);
+        // Extra coins = score / gunNumber / 2 in integer division, capped at 3. Score 40 with
+        // gunNumber 5 gives 4, capped to 3. A gunNumber of 0 throws.
+        int count = (int)(score / (ulong)gunNumber / 2);
         if (count > 3)
         {
             count = 3;

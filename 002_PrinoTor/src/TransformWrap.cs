@@ -12,6 +12,7 @@ public class TransformWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("position", get_position, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -31,6 +32,30 @@ public class TransformWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.Transform", typeof(UnityEngine.Transform), regs, fields, typeof(UnityEngine.Component));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_position(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.Transform obj = (UnityEngine.Transform)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name position");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index position on a nil value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.position);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -7,6 +7,8 @@ public class UISpawnManagerWrap
 	{
 		new LuaMethod("New", _CreateUISpawnManager),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("OnSpwanUI", OnSpwanUI),
+		new LuaMethod("OnRecycleUI", OnRecycleUI),
 		new LuaMethod("__eq", Lua_Eq),
 	};
 
@@ -31,6 +33,25 @@ public class UISpawnManagerWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UISpawnManager", typeof(UISpawnManager), regs, fields, typeof(PrinoTor.Obnonex.MJ.SpawnManager));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnSpwanUI(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UISpawnManager obj = LuaScriptMgr.GetUnityObject<UISpawnManager>(L, 1);
+		UnityEngine.GameObject o = obj.OnSpwanUI(LuaScriptMgr.GetLuaString(L, 2));
+		LuaScriptMgr.Push(L, o);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnRecycleUI(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UISpawnManager obj = LuaScriptMgr.GetUnityObject<UISpawnManager>(L, 1);
+		obj.OnRecycleUI(LuaScriptMgr.GetUnityObject<UnityEngine.GameObject>(L, 2));
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

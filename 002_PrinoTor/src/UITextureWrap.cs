@@ -12,6 +12,7 @@ public class UITextureWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("material", get_material, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -31,6 +32,30 @@ public class UITextureWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UITexture", typeof(UITexture), regs, fields, typeof(UIBasicSprite));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_material(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UITexture obj = (UITexture)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name material");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index material on a nil value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, (UnityEngine.Object)obj.material);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -12,6 +12,7 @@ public class iTweenOnCompleteLuaCallBackWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("OnCompleteLuaCallBack", get_OnCompleteLuaCallBack, set_OnCompleteLuaCallBack),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -31,6 +32,34 @@ public class iTweenOnCompleteLuaCallBackWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "iTweenOnCompleteLuaCallBack", typeof(iTweenOnCompleteLuaCallBack), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_OnCompleteLuaCallBack(IntPtr L)
+	{
+		iTweenOnCompleteLuaCallBack obj = (iTweenOnCompleteLuaCallBack)LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (obj == null)
+		{
+			LuaDLL.luaL_error(L, "attempt to index OnCompleteLuaCallBack on a nil value");
+		}
+
+		LuaScriptMgr.Push(L, obj.OnCompleteLuaCallBack);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_OnCompleteLuaCallBack(IntPtr L)
+	{
+		iTweenOnCompleteLuaCallBack obj = (iTweenOnCompleteLuaCallBack)LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (obj == null)
+		{
+			LuaDLL.luaL_error(L, "attempt to index OnCompleteLuaCallBack on a nil value");
+		}
+
+		obj.OnCompleteLuaCallBack = LuaScriptMgr.GetLuaFunction(L, 3);
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -11,6 +11,7 @@ public class iooWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("gameManager", get_gameManager, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -37,5 +38,12 @@ public class iooWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "ioo", typeof(ioo), regs, fields, typeof(object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_gameManager(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, ioo.gameManager);
+		return 1;
 	}
 }

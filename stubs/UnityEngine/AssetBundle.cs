@@ -4,11 +4,13 @@
 //   { "assets": [ asset, ... ] }                      the first asset is mainAsset
 //   asset: { "type": "GameObject", ...node }  |  { "type": "TextAsset", "name": n, "text": s } (or "base64": s)
 //        | { "type": "AudioClip", "name": n, "length": seconds }  |  { "type": "Texture2D", "name": n, "width": w, "height": h }
+//        | { "type": "Material", "name": n, "shader": s }
 //   node: { "name": n, "layer": 0, "active": true, "position": [x,y,z], "euler": [x,y,z], "scale": [x,y,z],
 //           "components": [ { "type": "TypeName", "fields": { "field": value, ... } } ], "children": [ node, ... ] }
 //   value: JSON number/string/bool (enums by name or number), [numbers] for vectors and colours, [values] for arrays
-//          and lists, { "path": "a/b" } for an object in the same tree ("" is the root), { "asset": name } for another
-//          asset of the bundle. Component types are found by name in all loaded assemblies.
+//          and lists, { "field": value, ... } for a [Serializable] class, { "path": "a/b" } for an object in the same tree
+//          ("" is the root), { "asset": name } for another asset of the bundle. Component types are found by name in all
+//          loaded assemblies.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -67,6 +69,7 @@ namespace UnityEngine
 					return new TextAsset { name = Str(e, "name"), bytes = b64 != null ? Convert.FromBase64String(b64) : Encoding.UTF8.GetBytes(Str(e, "text") ?? "") };
 				case "AudioClip": return new AudioClip { name = Str(e, "name"), length = Num(e, "length", 0) };
 				case "Texture2D": return new Texture2D((int)Num(e, "width", 2), (int)Num(e, "height", 2)) { name = Str(e, "name") };
+				case "Material": return new Material(Shader.Find(Str(e, "shader") ?? "Diffuse")) { name = Str(e, "name") };
 				case "GameObject":
 					var fills = new List<Action>();
 					GameObject root = Node(e, null, null, fills);
@@ -99,7 +102,7 @@ namespace UnityEngine
 			return g;
 		}
 
-		void SetMember(Component comp, string name, JsonElement value, GameObject root)
+		void SetMember(object comp, string name, JsonElement value, GameObject root)
 		{
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 			for (Type t = comp.GetType(); t != null; t = t.BaseType)
@@ -135,6 +138,12 @@ namespace UnityEngine
 				Array arr = Array.CreateInstance(et, items.Length);
 				Array.Copy(items, arr, items.Length);
 				return t.IsArray ? arr : Activator.CreateInstance(t, arr);
+			}
+			if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && e.ValueKind == JsonValueKind.Object)
+			{
+				object o = Activator.CreateInstance(t, true);
+				foreach (JsonProperty f in e.EnumerateObject()) SetMember(o, f.Name, f.Value, root);
+				return o;
 			}
 			if (typeof(Object).IsAssignableFrom(t))
 			{
@@ -177,7 +186,8 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
-	// Instantiate: copies a GameObject tree with its components' serialized fields; references into the tree go to the copies.
+	// Instantiate: copies a GameObject tree with its components' serialized fields (and those of [Serializable] classes in them);
+	// references into the tree go to the copies.
 	static class Cloner
 	{
 		internal static Component Attach(GameObject g, Type type)
@@ -213,9 +223,9 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+		static void CopyFields(object from, object to, Dictionary<Object, Object> map)
 		{
-			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
+			for (Type t = from.GetType(); t != typeof(Component) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsDefined(typeof(NonSerializedAttribute)) && Serialized(f.FieldType) && (f.IsPublic || t.Assembly == typeof(Object).Assembly || f.IsDefined(typeof(SerializeField))))
 						f.SetValue(to, Remap(f.GetValue(from), map));
@@ -245,8 +255,10 @@ namespace UnityEngine
 				foreach (object item in list) copy.Add(Remap(item, map));
 				return copy;
 			}
-			if (v != null && !(v is string) && !v.GetType().IsValueType) return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
-			return v;
+			if (v == null || v is string || v.GetType().IsValueType) return v;
+			object c = Activator.CreateInstance(v.GetType(), true);
+			CopyFields(v, c, map);
+			return c;
 		}
 	}
 }

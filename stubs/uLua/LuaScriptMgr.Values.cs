@@ -1,5 +1,8 @@
 // Replaces uLua's LuaScriptMgr value helpers: what the wraps call to read arguments and push results.
 using System;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
 using KeraLua;
 using LuaInterface;
 
@@ -8,6 +11,9 @@ public partial class LuaScriptMgr
 	static readonly string[] xyzw = { "x", "y", "z", "w" }, rgba = { "r", "g", "b", "a" };
 
 	static Lua S(IntPtr L) { return Lua.FromIntPtr(L); }
+
+	// Delegates made from Lua functions, so that they go back to Lua as the same function.
+	readonly ConditionalWeakTable<Delegate, LuaInterface.LuaFunction> luaDelegates = new ConditionalWeakTable<Delegate, LuaInterface.LuaFunction>();
 
 	// ---- C# -> Lua ----
 
@@ -20,6 +26,7 @@ public partial class LuaScriptMgr
 			case bool b: s.PushBoolean(b); return;
 			case Enum _: PushUserData(s, o); return;
 			case LuaBase r: r.PushOn(s); return;
+			case Delegate d when luaDelegates.TryGetValue(d, out LuaInterface.LuaFunction f): f.PushOn(s); return;
 			case LuaStringBuffer sb: s.PushBuffer(sb.buffer ?? new byte[0]); return;
 			case UnityEngine.Vector2 v: PushTable(s, xyzw, v.x, v.y); return;
 			case UnityEngine.Vector3 v: PushTable(s, xyzw, v.x, v.y, v.z); return;
@@ -115,7 +122,7 @@ public partial class LuaScriptMgr
 			case LuaType.Number: return (t.IsPrimitive && t != typeof(bool)) || t == typeof(decimal) || t.IsEnum;
 			case LuaType.String: return t == typeof(string) || t == typeof(LuaStringBuffer) || t == typeof(byte[]);
 			case LuaType.Boolean: return t == typeof(bool);
-			case LuaType.Function: return t == typeof(LuaInterface.LuaFunction);
+			case LuaType.Function: return t == typeof(LuaInterface.LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
 			case LuaType.Table:
 				return t == typeof(LuaTable) || t.IsArray || t == typeof(UnityEngine.Vector2) || t == typeof(UnityEngine.Vector3)
 					|| t == typeof(UnityEngine.Vector4) || t == typeof(UnityEngine.Quaternion) || t == typeof(UnityEngine.Color);
@@ -138,7 +145,29 @@ public partial class LuaScriptMgr
 		if (t == LuaType.Number && typeof(T).IsEnum) return (T)Enum.ToObject(typeof(T), (long)s.ToNumber(index));
 		object o = Of(s).ToVar(s, index);
 		if (o is T) return (T)o;
+		if (o is LuaInterface.LuaFunction f && typeof(Delegate).IsAssignableFrom(typeof(T))) return (T)(object)Of(s).ToDelegate(f, typeof(T));
 		throw ArgError(s, index, typeof(T).Name);
+	}
+
+	// A delegate of type t that calls f with its arguments and returns f's first result converted.
+	Delegate ToDelegate(LuaInterface.LuaFunction f, Type t)
+	{
+		System.Reflection.MethodInfo invoke = t.GetMethod("Invoke");
+		ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+		Expression body = Expression.Call(Expression.Constant(f), typeof(LuaInterface.LuaFunction).GetMethod("Call"),
+			Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
+		if (invoke.ReturnType != typeof(void))
+			body = Expression.Convert(Expression.Call(typeof(LuaScriptMgr).GetMethod("FirstResult", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static), body, Expression.Constant(invoke.ReturnType)), invoke.ReturnType);
+		Delegate d = Expression.Lambda(t, body, ps).Compile();
+		luaDelegates.AddOrUpdate(d, f);
+		return d;
+	}
+
+	static object FirstResult(object[] r, Type t)
+	{
+		object v = r == null ? null : r[0];
+		if (v == null || t.IsInstanceOfType(v)) return v ?? (t.IsValueType ? Activator.CreateInstance(t) : null);
+		return Convert.ChangeType(v, t);
 	}
 
 	/// <summary>As GetNetObject; a destroyed Unity object reads as null.</summary>

@@ -4,7 +4,8 @@
 // (UTF-8), table -> LuaTable, function -> LuaFunction, nil <-> null. Every other C# object (enums, Type,
 // arrays, delegates included) goes to Lua as a userdata holding an id in this manager's handle table;
 // its metatable is the lib registered for its type, else for the nearest registered base type or
-// interface. The same object pushed twice is the same userdata while Lua holds it.
+// interface. The same object pushed twice is the same userdata while Lua holds it. A function read as
+// a delegate type (GetNetObject) becomes a delegate that calls it, and goes back to Lua as that function.
 // Vector2/3/4, Quaternion and Color travel as plain tables {x=,y=,z=,w=} / {r=,g=,b=,a=} both ways.
 //
 // C# functions never raise Lua errors themselves (a longjmp across C# frames is unsafe): each one is

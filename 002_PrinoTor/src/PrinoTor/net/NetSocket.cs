@@ -67,6 +67,8 @@ namespace prinotor.net
         public void startConnect()
         {
             isConnecting = true;
+            // Made here, so that a Closed() at once after this call reaches the connect.
+            client = new TcpClient();
             new Thread(Run) { IsBackground = true, Name = name }.Start();
         }
 
@@ -115,7 +117,6 @@ namespace prinotor.net
         {
             try
             {
-                client = new TcpClient();
                 // A name is resolved only when the server info says it is a domain.
                 var connecting = info.isDomain
                     ? client.ConnectAsync(info.host, info.port)
@@ -127,6 +128,7 @@ namespace prinotor.net
                     if (listener != null) listener.OnSocketConnectTimout(this);
                     return;
                 }
+                stream = client.GetStream();
             }
             catch (Exception)
             {
@@ -134,13 +136,13 @@ namespace prinotor.net
                 if (listener != null && !closed) listener.OnSocketConnectTimout(this);
                 return;
             }
-            stream = client.GetStream();
             isConnecting = false;
             if (listener != null) listener.OnSocketConnectSuccess(this);
             Receive();
-            closed = true;
-            client.Close();
-            if (listener != null) listener.OnSocketDisConnect(this);
+            // As with the time-out, a close by the owner (Closed) is not reported back.
+            bool lost = !closed;
+            Closed();
+            if (listener != null && lost) listener.OnSocketDisConnect(this);
         }
 
         private void Receive()

@@ -1,0 +1,2 @@
+-- A child game's Lua, installed by ChildGame.Install("fishflist").
+print("FishGame.lua")
