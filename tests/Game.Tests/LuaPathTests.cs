@@ -58,13 +58,13 @@ public class LuaPathTests
         var runner = new GameObject("runner").AddComponent<CoroutineComponent>();
         Run("calls = {} function Tick(tag) calls[#calls + 1] = tag end");
         LuaFunction tick = lua.GetLuaFunction("Tick");
-        int id = runner.PushLuaFunctionCallRunInDelay(tick, 0, 1f, "t");
+        int id = runner.PushLuaFunctionCallRunInDelay(tick, 0, 5f, "t");
         Engine.Step();
         Assert.Equal(0.0, Count());
-        for (int i = 0; i < 3; i++) { Engine.AddTime(1.01f); Engine.Step(); }
+        for (int i = 0; i < 3; i++) { Engine.AddTime(5.01f); Engine.Step(); }
         Assert.Equal(3.0, Count());
         Assert.True(runner.RemoveCall(id));
-        Engine.AddTime(1.01f); Engine.Step();
+        Engine.AddTime(5.01f); Engine.Step();
         Assert.Equal(3.0, Count());
     }
 
