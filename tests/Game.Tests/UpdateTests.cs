@@ -39,6 +39,10 @@ public class UpdateTests : IDisposable
             Directory.CreateDirectory(Path.GetDirectoryName(to));
             File.Copy(f, to);
         }
+        // The published page is the packaged one with a changed line.
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(cdn, Page)));
+        File.WriteAllText(Path.Combine(cdn, Page), File.ReadAllText(Path.Combine(BootTests.Assets, "StreamingAssets", Page))
+            .Replace("print(\"LoginPage.EnterPage\")", "print(\"LoginPage.EnterPage, updated\")"));
         // One lock for the game, its errors and the service's threads.
         log = TextWriter.Synchronized(output);
         Console.SetOut(log);
@@ -162,9 +166,12 @@ public class UpdateTests : IDisposable
     {
         service = UpdateService.Start(port, cdn);
         PublishNewPage();
+        string good = Path.Combine(root, "master");
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(good, Page)));
+        File.Copy(Path.Combine(cdn, Page), Path.Combine(good, Page));
         File.AppendAllText(Path.Combine(cdn, Page), "-- damaged");
         int masterPort = masterHasIt ? FreePort() : port;
-        if (masterHasIt) master = UpdateService.Start(masterPort, Data);
+        if (masterHasIt) master = UpdateService.Start(masterPort, good);
         Boot(masterPort);
         if (masterHasIt)
         {
