@@ -39,10 +39,12 @@ public class Loom : MonoBehaviour
             running.AddRange(queued);
             queued.Clear();
         }
-        foreach (Action action in running)
+        // Each leaves the batch before it runs, so one that throws is not run again; the rest run next frame.
+        while (running.Count > 0)
         {
+            Action action = running[0];
+            running.RemoveAt(0);
             action();
         }
-        running.Clear();
     }
 }

@@ -102,12 +102,19 @@ public class WidgetReference : MonoBehaviour
 
     public GameObject Find(string path)
     {
-        Path2Component hit = cache.Find(c => c.path == path && c.comp != null);
+        Path2Component hit = cache.Find(c => c.path == path && c.comp != null && Ancestor(c.comp.transform, path) == transform);
         if (hit != null) return hit.comp.gameObject;
         Transform child = transform.Find(path);
         if (child == null) return null;
         cache.Add(new Path2Component(path, child));
         return child.gameObject;
+    }
+
+    // The object as many levels up as the path has names: this object for what Find(path) found.
+    static Transform Ancestor(Transform t, string path)
+    {
+        foreach (string name in path.Split('/')) if (t != null) t = t.parent;
+        return t;
     }
 
     /// <summary>

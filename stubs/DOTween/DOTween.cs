@@ -1,6 +1,7 @@
 // Stand-in for DOTween 1.x (DG.Tweening): tweens, sequences and paths run each frame by a hidden MonoBehaviour.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Core.PathCore;
 using DG.Tweening.Plugins.Options;
@@ -177,7 +178,8 @@ namespace DG.Tweening
 
 		internal override void Apply(float time)
 		{
-			foreach (Item it in items.ToArray())
+			// In time order: a tween's callback falls at its end.
+			foreach (Item it in items.OrderBy(i => i.tween != null ? i.at + i.tween.FullDuration : i.at).ToArray())
 			{
 				if (it.tween != null && time >= it.at)
 				{

@@ -72,8 +72,10 @@ public class NetworkTests : IDisposable
     {
         int port = FreePort();
         var game = server::GameServer.Start(port);
+        // A send while the connection opens is dropped, not thrown into Lua.
         Lua(Listen + $@"GameCenter.GetInstance():connectHallServer('127.0.0.1', {port}, false)
-            prinotor.net.RoomProtocol.GetInstance():ConnectToRoom('127.0.0.1', {port})");
+            prinotor.net.RoomProtocol.GetInstance():ConnectToRoom('127.0.0.1', {port})
+            prinotor.net.RoomProtocol.GetInstance():sendMessageToRoom(9, 'early')");
         Assert.True(Until("notice OnHallConnected") && Until("notice OnRoomConnected"), output.ToString());
         Lua(@"local gc = GameCenter.GetInstance()
             gc:sendMessageToHall(1, 2, 'hall')
@@ -89,6 +91,16 @@ public class NetworkTests : IDisposable
 
         game.Stop();
         Assert.True(Until("notice OnHallConectClosed") && Until("notice OnRoomConnectClosed"), output.ToString());
+    }
+
+    [Fact]
+    public void LoomRunsEachQueuedActionOnceWhenAnotherThrows()
+    {
+        int ran = 0;
+        Loom.QueueOnMainThread(() => throw new InvalidOperationException("listener error"));
+        Loom.QueueOnMainThread(() => ran++);
+        for (int i = 0; i < 3; i++) Engine.Step();
+        Assert.Equal(1, ran);
     }
 
     [Fact]

@@ -86,6 +86,8 @@ public class OwnClassesTests
         Assert.Same(text, widget.Find("button/label", "UILabel"));
         widget.DoFind("label", 0, "UILabel", 2);
         Assert.Same(text, widget.cache[2].comp);
+        // What DoFind found below a listed object is not below this one.
+        Assert.Null(widget.Find("label"));
         Assert.Null(widget.Find("nothing"));
         Assert.Equal(1, widget.GetGameObjListCount());
     }

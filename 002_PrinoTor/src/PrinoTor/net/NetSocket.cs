@@ -45,7 +45,7 @@ namespace prinotor.net
         public bool isConnecting;
         private ISocketLisitner listener;
         private TcpClient client;
-        private NetworkStream stream;
+        private volatile NetworkStream stream;
         private bool closed;
 
         public NetSocket(ServerInfo info, string name)
@@ -72,9 +72,10 @@ namespace prinotor.net
             new Thread(Run) { IsBackground = true, Name = name }.Start();
         }
 
+        // Connected once it can be written to.
         public bool SocketConnected()
         {
-            return client != null && client.Connected && !closed;
+            return stream != null && client.Connected && !closed;
         }
 
         public void Closed()
@@ -109,7 +110,8 @@ namespace prinotor.net
             byte[] bytes = packet.ToByteArray();
             lock (this)
             {
-                stream.Write(bytes, 0, bytes.Length);
+                // A send before the connection opens, or after it closes, is dropped.
+                if (SocketConnected()) stream.Write(bytes, 0, bytes.Length);
             }
         }
 
