@@ -7,6 +7,7 @@ public class ResourceManagerWrap
 	{
 		new LuaMethod("New", _CreateResourceManager),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("LoadBundle", LoadBundle),
 		new LuaMethod("__eq", Lua_Eq),
 	};
 
@@ -31,6 +32,16 @@ public class ResourceManagerWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "ResourceManager", typeof(ResourceManager), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LoadBundle(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		ResourceManager obj = LuaScriptMgr.GetUnityObject<ResourceManager>(L, 1);
+		UnityEngine.AssetBundle o = obj.LoadBundle(LuaScriptMgr.GetLuaString(L, 2));
+		LuaScriptMgr.Push(L, o);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

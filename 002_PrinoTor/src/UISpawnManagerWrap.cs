@@ -38,11 +38,26 @@ public class UISpawnManagerWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int OnSpwanUI(IntPtr L)
 	{
-		LuaScriptMgr.CheckArgsCount(L, 2);
-		UISpawnManager obj = LuaScriptMgr.GetUnityObject<UISpawnManager>(L, 1);
-		UnityEngine.GameObject o = obj.OnSpwanUI(LuaScriptMgr.GetLuaString(L, 2));
-		LuaScriptMgr.Push(L, o);
-		return 1;
+		int count = LuaDLL.lua_gettop(L);
+
+		if (count == 2)
+		{
+			UISpawnManager obj = LuaScriptMgr.GetUnityObject<UISpawnManager>(L, 1);
+			UnityEngine.GameObject o = obj.OnSpwanUI(LuaScriptMgr.GetLuaString(L, 2));
+			LuaScriptMgr.Push(L, o);
+			return 1;
+		}
+		else if (count == 3)
+		{
+			UISpawnManager obj = LuaScriptMgr.GetUnityObject<UISpawnManager>(L, 1);
+			UnityEngine.Transform arg1 = LuaScriptMgr.GetUnityObject<UnityEngine.Transform>(L, 3);
+			UnityEngine.GameObject o = obj.OnSpwanUI(LuaScriptMgr.GetLuaString(L, 2), arg1);
+			LuaScriptMgr.Push(L, o);
+			return 1;
+		}
+
+		LuaDLL.luaL_error(L, "invalid arguments to method: UISpawnManager.OnSpwanUI");
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -7,6 +7,8 @@ public class iTweenWrap
 	{
 		new LuaMethod("New", _CreateiTween),
 		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("Hash", Hash),
+		new LuaMethod("MoveTo", MoveTo),
 		new LuaMethod("__eq", Lua_Eq),
 	};
 
@@ -31,6 +33,26 @@ public class iTweenWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "iTween", typeof(iTween), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Hash(IntPtr L)
+	{
+		int count = LuaDLL.lua_gettop(L);
+		object[] objs0 = LuaScriptMgr.GetParamsObject(L, 1, count);
+		System.Collections.Hashtable o = iTween.Hash(objs0);
+		LuaScriptMgr.PushObject(L, o);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int MoveTo(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.GameObject arg0 = LuaScriptMgr.GetUnityObject<UnityEngine.GameObject>(L, 1);
+		System.Collections.Hashtable arg1 = LuaScriptMgr.GetNetObject<System.Collections.Hashtable>(L, 2);
+		iTween.MoveTo(arg0, arg1);
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -358,11 +358,18 @@ return wrap, getpath, setmetatable({}, { __mode = 'v' }), debug.traceback";
 		return c;
 	}
 
-	// __index(obj or lib, key): the class's and its bases' functions, then their field getters.
+	// __index(obj or lib, key): an array's arr[i] (0-based) and arr.Length, else the class's and its
+	// bases' functions, then their field getters.
 	int Index(ClassInfo c, IntPtr L)
 	{
 		Lua s = Lua.FromIntPtr(L);
 		string key = s.Type(2) == LuaType.String ? ToStr(s, 2) : null;
+		if (ToObject(s, 1) is Array a && (key == "Length" || s.Type(2) == LuaType.Number))
+		{
+			if (key == null) PushVar(s, a.GetValue(s.ToInteger(2)));
+			else PushNumber(s, a.Length);
+			return 1;
+		}
 		for (ClassInfo k = c; k != null; k = BaseOf(k))
 		{
 			s.RawGetInteger(LuaRegistry.Index, k.libRef);
@@ -380,11 +387,18 @@ return wrap, getpath, setmetatable({}, { __mode = 'v' }), debug.traceback";
 		return 1;
 	}
 
-	// __newindex(obj or lib, key, value): a field setter; new keys are allowed on the lib table only.
+	// __newindex(obj or lib, key, value): arr[i] = v (a number taken as the element type), else a
+	// field setter; new keys are allowed on the lib table only.
 	int NewIndex(ClassInfo c, IntPtr L)
 	{
 		Lua s = Lua.FromIntPtr(L);
 		string key = s.Type(2) == LuaType.String ? ToStr(s, 2) : null;
+		if (s.Type(2) == LuaType.Number && ToObject(s, 1) is Array a)
+		{
+			object v = ToVar(s, 3);
+			a.SetValue(v is double ? Convert.ChangeType(v, a.GetType().GetElementType()) : v, s.ToInteger(2));
+			return 0;
+		}
 		for (ClassInfo k = c; k != null; k = BaseOf(k))
 		{
 			LuaField f;

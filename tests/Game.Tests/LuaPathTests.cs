@@ -68,6 +68,28 @@ public class LuaPathTests
         Assert.Equal(3.0, Count());
     }
 
+    [Fact]
+    public void LuaReadsAndWritesAnArrayFromAProjectClass()
+    {
+        Material a = new Material(Shader.Find("Diffuse")) { name = "a" }, b = new Material(Shader.Find("Diffuse")) { name = "b" };
+        var manager = new GameObject("materials").AddComponent<MaterialResourceManager>();
+        manager.ResourceMaterialList = new[] { a, b };
+        Run("function Swap(m) local list = m.ResourceMaterialList list[0] = list[1] return list.Length, list[1] end");
+        object[] r = lua.CallLuaFunction("Swap", manager);
+        Assert.Equal(new object[] { 2.0, b }, r);
+        Assert.Same(b, manager.ResourceMaterialList[0]);
+    }
+
+    [Fact]
+    public void LuaWritesAPacketWithByteBufferAndReadsItBack()
+    {
+        object[] r = Run(@"local B, GD = System.Collections.ByteBuffer.ByteBuffer, prinotor.definition.GlobalDef
+            local w = B.New() w:WriteShort(1001) w:WriteInt(GD.INTERFACE_VERSION(1, 2)) w:WriteString('牌局')
+            local r = B.New(w:ToBytes())
+            return r:ReadShort(), r:ReadInt(), r:ReadString()");
+        Assert.Equal(new object[] { 1001.0, (double)0x06010200, "牌局" }, r);
+    }
+
     double Count()
     {
         return Convert.ToDouble(Run("return #calls")[0]);
