@@ -17,23 +17,29 @@ public static class Program
             Setting("GAME_PERSISTENT", Path.Combine(root, "Persistent")),
             Setting("GAME_PLATFORM", "LinuxPlayer"),
             Setting("GAME_WEB_URL", "http://127.0.0.1:8080/service/sync/resversion?"),
-            Setting("GAME_MASTER_HOST", "127.0.0.1:8080"));
+            Setting("GAME_MASTER_HOST", "127.0.0.1:8080"),
+            Setting("GAME_SCREEN", "1136x640"));
         Console.CancelKeyPress += (sender, e) => { e.Cancel = true; Application.Quit(); };
         Engine.ReadConsoleKeys();
         Engine.Run();
     }
 
     /// <summary>
-    /// The engine's paths and platform, the update service and master host, and the scene's
-    /// start-up objects with the fields the inspector would fill.
+    /// The engine's paths, platform and screen size (e.g. "1024x768"), the update service and master
+    /// host, and the scene's start-up objects with the fields the inspector would fill.
     /// </summary>
-    public static GameManager Setup(string assets, string persistent, string platform, string webUrl, string masterHost)
+    public static GameManager Setup(string assets, string persistent, string platform, string webUrl, string masterHost, string screen = null)
     {
         Engine.DataPath = assets;
         Engine.PersistentDataPath = persistent;
         Engine.Platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), platform);
         if (webUrl != null) Const.WebUrl = webUrl;
         if (masterHost != null) Const.masterAddress = masterHost;
+        if (screen != null)
+        {
+            string[] size = screen.Split('x');
+            Screen.SetResolution(int.Parse(size[0]), int.Parse(size[1]), true);
+        }
         Directory.CreateDirectory(persistent);
         Loom.Initialize();
         // The receiver of native messages: the bridge tells native code its name.

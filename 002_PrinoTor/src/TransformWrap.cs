@@ -13,6 +13,7 @@ public class TransformWrap
 	static LuaField[] fields = new LuaField[]
 	{
 		new LuaField("position", get_position, null),
+		new LuaField("localScale", get_localScale, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -55,6 +56,30 @@ public class TransformWrap
 		}
 
 		LuaScriptMgr.Push(L, obj.position);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_localScale(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.Transform obj = (UnityEngine.Transform)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name localScale");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index localScale on a nil value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.localScale);
 		return 1;
 	}
 

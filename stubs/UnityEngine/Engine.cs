@@ -24,6 +24,7 @@ namespace UnityEngine
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static bool quit;
 		static readonly ConcurrentQueue<KeyCode> keyQueue = new ConcurrentQueue<KeyCode>();
+		static readonly ConcurrentQueue<string> lineQueue = new ConcurrentQueue<string>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static Thread consoleReader;
 
@@ -32,6 +33,7 @@ namespace UnityEngine
 			Time.BeginFrame();
 			Input.keysDown.Clear();
 			while (keyQueue.TryDequeue(out KeyCode key)) Input.keysDown.Add(key);
+			while (lineQueue.TryDequeue(out string line)) HandleLine(line);
 
 			var live = Behaviours();
 			foreach (MonoBehaviour mb in live) if (!mb.awoken && mb.gameObject.activeInHierarchy) Awake(mb);
@@ -72,6 +74,7 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			Input.keysDown.Clear();
 			while (keyQueue.TryDequeue(out _)) { }
+			while (lineQueue.TryDequeue(out _)) { }
 			Time.Reset();
 			PlayerPrefs.values = null;
 			Resources.cache.Clear();
@@ -88,17 +91,45 @@ namespace UnityEngine
 		// Moves the game clock forward (tests use it to pass WaitForSeconds without sleeping).
 		public static void AddTime(float seconds) { Time.offset += seconds; }
 
+		// Types a console line: the next frame handles it on the main thread.
+		public static void TypeLine(string line) { lineQueue.Enqueue(line); }
+
 		public static void ReadConsoleKeys()
 		{
 			if (consoleReader != null) return;
 			consoleReader = new Thread(() =>
 			{
 				string line;
-				while ((line = Console.ReadLine()) != null)
-					if (Enum.TryParse(line.Trim(), true, out KeyCode key)) PressKey(key);
-					else if (line.Trim() != "") Debug.LogWarning("Unknown key: " + line);
+				while ((line = Console.ReadLine()) != null) TypeLine(line);
 			}) { IsBackground = true };
 			consoleReader.Start();
+		}
+
+		// A key name is a key down for this frame; "<object path> <method> [<argument>]" is a SendMessage
+		// with the argument converted to the method's parameter type, to every behaviour for "Application".
+		static void HandleLine(string line)
+		{
+			string[] parts = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (parts.Length == 0) return;
+			if (parts.Length == 1)
+			{
+				if (Enum.TryParse(parts[0], true, out KeyCode key)) Input.keysDown.Add(key);
+				else Debug.LogWarning("Unknown key: " + line);
+				return;
+			}
+			GameObject target = parts[0] == "Application" ? null : GameObject.Find(parts[0]);
+			if (parts[0] != "Application" && target == null) { Debug.LogWarning("No object " + parts[0]); return; }
+			bool received = false;
+			foreach (MonoBehaviour mb in target == null ? Behaviours() : target.components.OfType<MonoBehaviour>().ToList())
+			{
+				MethodInfo m = FindMethod(mb.GetType(), parts[1]);
+				if (m == null) continue;
+				received = true;
+				ParameterInfo[] p = m.GetParameters();
+				try { Call(mb, parts[1], p.Length == 0 || parts.Length < 3 ? null : Convert.ChangeType(parts[2], p[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture)); }
+				catch (Exception e) { Debug.LogException(e); }
+			}
+			if (!received) Debug.LogWarning("No component of " + parts[0] + " has " + parts[1]);
 		}
 
 		static List<MonoBehaviour> Behaviours()

@@ -364,7 +364,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text) { return false; }
 	}
 
-	// The Java host: every call is recorded; answers are the return type's default (a fresh object for AndroidJavaObject).
+	// The Java host: every call is recorded and logged; answers are the return type's default (a fresh object for AndroidJavaObject).
 	public class AndroidJavaObject : IDisposable
 	{
 		public static readonly List<AndroidJavaCall> Calls = new List<AndroidJavaCall>();
@@ -376,6 +376,7 @@ namespace UnityEngine
 		protected void Record(string method, object[] args)
 		{
 			lock (Calls) Calls.Add(new AndroidJavaCall { ClassName = className, Method = method, Args = args });
+			Debug.Log("AndroidJavaObject " + className + "." + method + "(" + string.Join(", ", args) + ")");
 		}
 		T Answer<T>(string method, object[] args)
 		{

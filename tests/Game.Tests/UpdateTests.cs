@@ -181,7 +181,7 @@ public class UpdateTests : IDisposable
         else
         {
             Assert.True(Until("hostflist_Loader Fail"), Output);
-            Assert.True(Until("UpdateResource 911B/911B 0%"), Output);
+            Assert.True(Until("UpdateResource 1.22KB/1.22KB 0%"), Output);
             Assert.StartsWith("1|", File.ReadAllText(Path.Combine(data, "hostflist.txt")));
             Assert.Equal("", PlayerPrefs.GetString("Version"));
         }

@@ -32,4 +32,11 @@ end
 
 function LoginPage.EnterPage(page)
   print("LoginPage.EnterPage")
+  EventUtil.AddClickHandler(UnityEngine.GameObject.Find("GUI/Camera/Anchor"), LoginPage.OnClick)
+end
+
+-- A click on the UI's root: prints it and its scale, which its UIAdapter fits to the screen.
+function LoginPage.OnClick(go)
+  local scale = go:GetComponent("Transform").localScale
+  print("LoginPage.OnClick", go, scale.x, scale.y)
 end
