@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+// A bundle names target and methodName (see AssetBundle.cs).
+[System.Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
@@ -12,6 +14,7 @@ public class EventDelegate
 	public bool oneShot;
 	Callback mCallback;
 
+	public EventDelegate() { }
 	public EventDelegate(Callback call) { mCallback = call; }
 	public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
 

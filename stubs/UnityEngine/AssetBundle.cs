@@ -5,12 +5,18 @@
 //   asset: { "type": "GameObject", ...node }  |  { "type": "TextAsset", "name": n, "text": s } (or "base64": s)
 //        | { "type": "AudioClip", "name": n, "length": seconds }  |  { "type": "Texture2D", "name": n, "width": w, "height": h }
 //        | { "type": "Material", "name": n, "shader": s }
+//        | { "type": "AnimationClip", "name": n, "length": seconds, "events": [ { "time": t, "functionName": f,
+//            "intParameter": i | "floatParameter": x | "stringParameter": s | "objectReferenceParameter": { "asset": name } } ] }
 //   node: { "name": n, "layer": 0, "active": true, "position": [x,y,z], "euler": [x,y,z], "scale": [x,y,z],
 //           "components": [ { "type": "TypeName", "fields": { "field": value, ... } } ], "children": [ node, ... ] }
 //   value: JSON number/string/bool (enums by name or number), [numbers] for vectors and colours, [values] for arrays
 //          and lists, { "field": value, ... } for a [Serializable] class, { "path": "a/b" } for an object in the same tree
-//          ("" is the root), { "asset": name } for another asset of the bundle. Component types are found by name in all
-//          loaded assemblies.
+//          ("" is the root; the first component of the field's type, or the one named by "component": "TypeName"),
+//          { "asset": name } for another asset of the bundle. Component types are found by name in all loaded assemblies.
+//   An AudioSource plays its clip for the clip's length. An Animation's "animations" are its clips, "clip" the one that
+//   "playAutomatically" (default true) plays. A collider with "isTrigger" meets others (BoxCollider "center"/"size",
+//   SphereCollider "center"/"radius"). NGUI's onChange lists hold EventDelegates:
+//   [ { "target": { "path": "a/b", "component": "TypeName" }, "methodName": "Method" } ].
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -70,6 +76,10 @@ namespace UnityEngine
 				case "AudioClip": return new AudioClip { name = Str(e, "name"), length = Num(e, "length", 0) };
 				case "Texture2D": return new Texture2D((int)Num(e, "width", 2), (int)Num(e, "height", 2)) { name = Str(e, "name") };
 				case "Material": return new Material(Shader.Find(Str(e, "shader") ?? "Diffuse")) { name = Str(e, "name") };
+				case "AnimationClip":
+					var clip = new AnimationClip { name = Str(e, "name"), length = Num(e, "length", 0) };
+					if (e.TryGetProperty("events", out JsonElement events)) clip.events = (AnimationEvent[])Value(events, typeof(AnimationEvent[]), null);
+					return clip;
 				case "GameObject":
 					var fills = new List<Action>();
 					GameObject root = Node(e, null, null, fills);
@@ -151,6 +161,7 @@ namespace UnityEngine
 				string path = e.GetProperty("path").GetString();
 				Transform target = path == "" ? root.transform : root.transform.Find(path);
 				if (target == null) throw new InvalidDataException("No object at path " + path);
+				if (e.TryGetProperty("component", out JsonElement comp)) return target.GetComponent(comp.GetString());
 				return t == typeof(GameObject) ? target.gameObject : (object)target.GetComponent(t);
 			}
 			return JsonSerializer.Deserialize(e.GetRawText(), t, new JsonSerializerOptions { IncludeFields = true });

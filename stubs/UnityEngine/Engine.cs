@@ -42,8 +42,10 @@ namespace UnityEngine
 					if (Call(mb, "Start") is IEnumerator routine) StartCoroutine(mb, routine, null);
 				}
 			Send(live, "FixedUpdate");
+			Physics.SendTriggers();
 			Send(live, "Update");
 			RunCoroutines(false);
+			foreach (Animation a in Object.FindObjectsOfType(typeof(Animation))) a.Tick();
 			Send(live, "LateUpdate");
 			Send(live, "OnGUI");
 			RunCoroutines(true);
@@ -132,7 +134,7 @@ namespace UnityEngine
 			}
 		}
 
-		static object Call(MonoBehaviour mb, string method, params object[] args)
+		internal static object Call(MonoBehaviour mb, string method, params object[] args)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), method);
 			if (m == null) return null;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -181,17 +182,20 @@ namespace UnityEngine
 		public bool isDone { get { return done; } }
 	}
 
+	// Plays its clip for the clip's length, or until Stop when it loops.
 	public sealed class AudioSource : Behaviour
 	{
+		bool playing;
+		float startedAt;
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1;
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		public bool isPlaying { get { return playing && clip != null && (loop || Time.time - startedAt < clip.length); } }
+		public void Play() { playing = clip != null; startedAt = Time.time; }
+		public void Stop() { playing = false; }
+		public void Pause() { playing = false; }
 	}
 
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
@@ -199,12 +203,31 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length { get; set; }
+		public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
 	}
 
 	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 	public enum BlendWeights { OneBone = 1, TwoBones = 2, FourBones = 4 }
-	public sealed class AnimationEvent { }
+
+	// At time, functionName is called on the object's behaviours with the parameter that fits the method's.
+	[Serializable]
+	public sealed class AnimationEvent
+	{
+		public float time { get; set; }
+		public string functionName { get; set; }
+		public int intParameter { get; set; }
+		public float floatParameter { get; set; }
+		public string stringParameter { get; set; }
+		public Object objectReferenceParameter { get; set; }
+
+		internal object Argument(MethodInfo m)
+		{
+			ParameterInfo[] p = m.GetParameters();
+			Type t = p.Length == 0 ? null : p[0].ParameterType;
+			return t == typeof(int) ? intParameter : t == typeof(float) ? floatParameter : t == typeof(string) ? stringParameter : t == typeof(AnimationEvent) ? this : (object)objectReferenceParameter;
+		}
+	}
 	public class TrackedReference { }
 
 	public sealed class AnimationState : TrackedReference
@@ -216,22 +239,47 @@ namespace UnityEngine
 		public float length { get { return clip == null ? 0 : clip.length; } }
 	}
 
-	// Play(name) records the clip and isPlaying; no sampling.
+	// Play(name) starts that clip of animations from 0 (playAutomatically: clip, on the first frame); each frame moves
+	// its time on by deltaTime * speed and sends the events passed; at its length the clip stops. No sampling.
 	public sealed class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		[SerializeField] AnimationClip[] animations = new AnimationClip[0];
+		[NonSerialized] bool begun;
+		public AnimationClip clip { get; set; }
+		public bool playAutomatically { get; set; } = true;
 		public bool isPlaying { get; private set; }
 		public string playing { get; private set; }
 		public AnimationState this[string name]
 		{
 			get
 			{
-				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState { name = name };
+				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState { name = name, clip = animations.FirstOrDefault(c => c.name == name) };
 				return s;
 			}
 		}
-		public bool Play(string animation) { playing = animation; isPlaying = true; return true; }
+		public bool Play() { return clip != null && Play(clip.name); }
+		public bool Play(string animation) { begun = true; playing = animation; isPlaying = true; this[animation].time = 0; return true; }
 		public void Stop() { isPlaying = false; }
+
+		internal void Tick()
+		{
+			if (!begun && playAutomatically) Play();
+			begun = true;
+			AnimationState s = isPlaying && enabled ? this[playing] : null;
+			if (s == null || s.clip == null) return;
+			float from = s.time;
+			s.time = Mathf.Min(from + Time.deltaTime * s.speed, s.clip.length);
+			bool end = s.time >= s.clip.length;
+			foreach (AnimationEvent e in s.clip.events)
+				if (e.time >= from && (e.time < s.time || end))
+					foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
+					{
+						MethodInfo m = Engine.FindMethod(mb.GetType(), e.functionName);
+						if (m != null) Engine.Call(mb, e.functionName, e.Argument(m));
+					}
+			if (end) isPlaying = false;
+		}
 	}
 
 	public sealed class Animator : Behaviour
@@ -247,6 +295,7 @@ namespace UnityEngine
 		public Vector3 extents { get { return size * 0.5f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
+		public bool Intersects(Bounds b) { return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z; }
 	}
 
 	public class Collider : Component
@@ -261,7 +310,19 @@ namespace UnityEngine
 		public Vector3 size { get; set; } = Vector3.one;
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
 	}
-	public sealed class SphereCollider : Collider { }
+	public sealed class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				return new Bounds(transform.TransformPoint(center), Vector3.one * (2 * radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z)))));
+			}
+		}
+	}
 	public sealed class MeshCollider : Collider { }
 	public sealed class CharacterController : Collider { }
 	public class Collider2D : Behaviour { }
@@ -273,10 +334,32 @@ namespace UnityEngine
 		public Collider collider { get; set; }
 	}
 
-	// No physics simulation: rays hit nothing.
+	// No physics simulation: rays hit nothing. Each fixed step, two enabled colliders on active objects, one of them a
+	// trigger, whose world bounds meet get OnTriggerEnter, then OnTriggerStay while they meet and OnTriggerExit when they
+	// part, each with the other collider.
 	public static class Physics
 	{
+		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
+
+		internal static void SendTriggers()
+		{
+			Collider[] all = ((Collider[])Object.FindObjectsOfType(typeof(Collider))).Where(c => c.enabled).ToArray();
+			var now = new HashSet<(Collider, Collider)>();
+			for (int i = 0; i < all.Length; i++)
+				for (int j = i + 1; j < all.Length; j++)
+					if ((all[i].isTrigger || all[j].isTrigger) && all[i].bounds.Intersects(all[j].bounds)) now.Add((all[i], all[j]));
+			foreach (var p in now) Send(p, touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+			foreach (var p in touching) if (p.Item1 && p.Item2 && !now.Contains(p)) Send(p, "OnTriggerExit");
+			touching = now;
+		}
+
+		static void Send((Collider, Collider) p, string message)
+		{
+			foreach (MonoBehaviour mb in p.Item1.GetComponents<MonoBehaviour>()) Engine.Call(mb, message, p.Item2);
+			foreach (MonoBehaviour mb in p.Item2.GetComponents<MonoBehaviour>()) Engine.Call(mb, message, p.Item1);
+		}
 	}
 
 	public class Renderer : Component

@@ -82,7 +82,7 @@ public class LuaServices2Tests : IDisposable
         Assert.Equal(new[] { "PlayMusic\ttrue", "PlaySFX\ttrue", "muted\ttrue\ttrue", "unmuted\tfalse\tfalse" }, lines[..4]);
         Assert.Matches(@"^\d\d:\d\d:\d\d:\d{3}:  audio log shown$", lines[4]);
         Assert.Equal(new[] { "score\t12.3万", "step\t0", "step\t1", "step\t2", "step\t3", "path done at (3, 4, 0)\t_Cut\t0.5" }, lines[5..]);
-        Assert.All(audio.GetComponents<AudioSource>(), s => Assert.True(s.isPlaying && s.volume == 1));
+        Assert.All(audio.GetComponents<AudioSource>(), s => Assert.True(s.isPlaying == s.loop && s.volume == 1));
     }
 
     [Fact]

@@ -281,7 +281,7 @@ public class LuaServicesTests : IDisposable
             "AddITweenCompleteHandler\tui (UnityEngine.GameObject) extra", "AddITweenUpdateHandler\tui (UnityEngine.GameObject) extra",
             "AddITweenTurnHandler\tui (UnityEngine.GameObject) 1 extra" })
             Assert.True(Log.Contains("event\t" + line + "\n"), line + "\n" + Log);
-        Assert.True(ioo.gameManager.audioMgr.SFXPlayList["SFX_Button"].list[0].IsPlaying);
+        Assert.True(ioo.gameManager.audioMgr.SFXPlayList.ContainsKey("SFX_Button"));
 
         lua.CallLuaFunction("RemoveAll", ui);
         int mark = Log.Length;
