@@ -13,10 +13,10 @@
 //          and lists, { "field": value, ... } for a [Serializable] class, { "path": "a/b" } for an object in the same tree
 //          ("" is the root; the first component of the field's type, or the one named by "component": "TypeName"),
 //          { "asset": name } for another asset of the bundle. Component types are found by name in all loaded assemblies.
-//   An AudioSource plays its clip for the clip's length. An Animation's "animations" are its clips, "clip" the one that
-//   "playAutomatically" (default true) plays. A collider with "isTrigger" meets others (BoxCollider "center"/"size",
-//   SphereCollider "center"/"radius"). NGUI's onChange lists hold EventDelegates:
-//   [ { "target": { "path": "a/b", "component": "TypeName" }, "methodName": "Method" } ].
+//   A source plays an AudioClip for its "length" unless it loops. An Animation's fields: "animations" (its clips, by
+//   asset), "clip" (the one "playAutomatically", default true, plays on the first frame). Colliders: "isTrigger", and
+//   BoxCollider "center"/"size", SphereCollider "center"/"radius", for trigger overlaps. An NGUI "onChange" list holds
+//   EventDelegates: [ { "target": { "path": "a/b", "component": "TypeName" }, "methodName": "Method" } ].
 using System;
 using System.Collections;
 using System.Collections.Generic;

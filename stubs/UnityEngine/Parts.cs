@@ -239,8 +239,8 @@ namespace UnityEngine
 		public float length { get { return clip == null ? 0 : clip.length; } }
 	}
 
-	// Play(name) starts that clip of animations from 0 (playAutomatically: clip, on the first frame); each frame moves
-	// its time on by deltaTime * speed and sends the events passed; at its length the clip stops. No sampling.
+	// Play(name) plays the clip of that name in animations from 0 (with playAutomatically, clip on the first frame). Each
+	// frame its time moves on by deltaTime * speed and the events it passes are sent; it stops at its length. No sampling.
 	public sealed class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
