@@ -3,12 +3,14 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The platform bridge and the native messages that come back to the receiver object.
+/// The platform bridge, the native messages that come back to the receiver object, and the
+/// Player's console lines and screen setting.
 /// </summary>
 [Collection("Engine")]
 public class PlatformTests : IDisposable
@@ -93,5 +95,30 @@ public class PlatformTests : IDisposable
         Assert.False(Const.isReview);
         Assert.Contains("showQQ", output.ToString());
         Assert.True(File.Exists(Path.Combine(Util.DataPath, "files.txt")));
+    }
+
+    [Fact]
+    public void TypedLinesReachTheReceiverAndEveryBehaviour()
+    {
+        Program.Setup(BootTests.Assets, persistent, "LinuxPlayer", null, null);
+        Assert.True(BootTests.RunUntil(output, "LoginPage.EnterPage"), output.ToString());
+        Engine.TypeLine("NativePlatformMessageManager LoginPlatformSuccess 1001@PKPK@player@PKPK@http://127.0.0.1/a.png@PKPK@1@PKPK@token");
+        Engine.TypeLine("Application OnApplicationPause true");
+        Engine.Step();
+        Assert.Contains("LuaNativePlatform.PlatformLoginSuccess\t1001\tplayer\t1\thttp://127.0.0.1/a.png\ttoken", output.ToString());
+        Assert.Contains("LuaNativePlatform.OnApplicationPause\ttrue", output.ToString());
+    }
+
+    [Fact]
+    public void TheScreenSettingScalesTheUIRoot()
+    {
+        // UIScreen keeps its first scale for good; the next read takes this test's screen.
+        typeof(UIScreen).GetField("mIsInitRelativeScreenScale", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        Program.Setup(BootTests.Assets, persistent, "LinuxPlayer", null, null, "1024x768");
+        Assert.True(BootTests.RunUntil(output, "LoginPage.EnterPage"), output.ToString());
+        Engine.TypeLine("GUI/Camera/Anchor OnClick");
+        Engine.Step();
+        // 1024x768 at the base height 640 is 853.3 wide: 853.3 / 1136 = 0.751.
+        Assert.Contains("LoginPage.OnClick\tAnchor (UnityEngine.GameObject)\t0.751", output.ToString());
     }
 }
