@@ -82,12 +82,8 @@ public class FishGameTests : IDisposable
             local gun = GO.Find('Surface_Fish/Gun')
             gun:GetComponent('GunControl'):QuaternionR(30, 1)
             gun:GetComponent('GunFire'):OnFire()
-            local bullet = K.LYPYGameSpawnManager.Instance:Fetch('BulletContainer')
-            bullet:GetComponent('ColliderTriggerEventLuaCallBack').TriggerEnterCallback = function(b, other, on)
-              local t = other.gameObject:GetComponent('CollideTarget').targetContainer
-              print('hit ' .. t.targetID .. ' kind ' .. t.targetKind)
-            end
-            return bullet, MaterialResource.Instance:GetMaterialBullet(0, 2)");
+            target = tc
+            return tc, MaterialResource.Instance:GetMaterialBullet(0, 2)");
         Assert.Equal("Bullet_1", ((Material)r[1]).name);
         Assert.Equal(30, Find<GunControl>("Gun").gunList[1].localEulerAngles.z, 3);
         var target = TargetSpawnManager.Instance.GetComponentInChildren<TargetContainer>();
@@ -98,7 +94,14 @@ public class FishGameTests : IDisposable
         Assert.Equal(new Vector3(28, -20, 0), target.transform.position);
         Vector3 c = target.bulletCollider.transform.position;
         Assert.True(Vector3.Distance(new Vector3(20, 0, 0), c) < 0.01f, c.ToString());
-        ((GameObject)r[0]).SendMessage("OnTriggerEnter", target.bulletCollider.GetComponent<Collider>());
+        // A net placed where the target's collider stands catches it at the next fixed step.
+        Lua(@"local bullet = K.LYPYGameSpawnManager.Instance:Fetch('BulletContainer')
+            bullet:GetComponent('ColliderTriggerEventLuaCallBack').TriggerEnterCallback = function(b, other, on)
+              local t = other.gameObject:GetComponent('CollideTarget').targetContainer
+              print('hit ' .. t.targetID .. ' kind ' .. t.targetKind)
+            end
+            iTween.MoveTo(bullet, iTween.Hash('position', target.bulletCollider:GetComponent('Transform'), 'time', 0))");
+        Frames(2);
         Assert.Contains("hit 7 kind 3", Log);
     }
 
