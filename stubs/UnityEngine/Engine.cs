@@ -23,7 +23,6 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static bool quit;
-		static readonly ConcurrentQueue<KeyCode> keyQueue = new ConcurrentQueue<KeyCode>();
 		static readonly ConcurrentQueue<string> lineQueue = new ConcurrentQueue<string>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static Thread consoleReader;
@@ -32,7 +31,6 @@ namespace UnityEngine
 		{
 			Time.BeginFrame();
 			Input.keysDown.Clear();
-			while (keyQueue.TryDequeue(out KeyCode key)) Input.keysDown.Add(key);
 			while (lineQueue.TryDequeue(out string line)) HandleLine(line);
 
 			var live = Behaviours();
@@ -75,7 +73,6 @@ namespace UnityEngine
 			coroutines.Clear();
 			destroyQueue.Clear();
 			Input.keysDown.Clear();
-			while (keyQueue.TryDequeue(out _)) { }
 			while (lineQueue.TryDequeue(out _)) { }
 			Time.Reset();
 			PlayerPrefs.values = null;
@@ -88,7 +85,7 @@ namespace UnityEngine
 		}
 
 		// Presses a key: Input.GetKeyDown answers true for it during the next frame.
-		public static void PressKey(KeyCode key) { keyQueue.Enqueue(key); }
+		public static void PressKey(KeyCode key) { TypeLine(key.ToString()); }
 
 		// Moves the game clock forward (tests use it to pass WaitForSeconds without sleeping).
 		public static void AddTime(float seconds) { Time.offset += seconds; }
