@@ -30,4 +30,10 @@ public class AnimationCallBackEvent : MonoBehaviour
     {
         AnimationEventUtil.NativeAnimationEvent(gameObject, value);
     }
+
+    void OnDestroy()
+    {
+        // The object's Lua handlers go with it.
+        AnimationEventUtil.RemoveAllByGameObject(gameObject);
+    }
 }

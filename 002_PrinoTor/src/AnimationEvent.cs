@@ -10,7 +10,7 @@ public class AnimationEventUtil  {
     // 根据prefab 对象获取事件处理盒子
     private static NativeHandleBox GetBox(GameObject obj) {
         // Every lookup creates and registers a box for an unseen object, including calls from
-        // remove and dispatch. Entries are never removed here.
+        // remove and dispatch. Entries are removed when the object is destroyed.
         NativeHandleBox box = null;
 
         if (dic.ContainsKey(obj))
@@ -53,6 +53,15 @@ public class AnimationEventUtil  {
         box.DoFuncs(args);
     }
 
+    //物体销毁时删除它的盒子并释放全部处理函数 (AnimationCallBackEvent.OnDestroy)
+    [NoToLua]
+    public static void RemoveAllByGameObject(GameObject obj) {
+        NativeHandleBox box;
+        if (dic.TryGetValue(obj, out box)) {
+            dic.Remove(obj);
+            box.RemoveAll();
+        }
+    }
 
 }
 
@@ -128,16 +137,28 @@ class NativeHandleBox {
     }
 
 
+    public void RemoveAll() {
+        foreach (EventNativeBox box in eventList) {
+            box.func.Dispose();
+            box.func = null;
+        }
+        eventList.Clear();
+    }
+
     /// <summary>
     /// Each handler gets its arguments in this order: the object, then its registered args, then
     /// the event args. For example, registered {1} with event {"x"} gives (obj, 1, "x").
     /// </summary>
     public void DoFuncs(params object[] args) {
 
-        int count = eventList.Count;
+        // A handler may remove handlers while they run: the loop goes over a copy and skips the
+        // ones removed (RemoveHandle clears their func).
+        EventNativeBox[] boxes = eventList.ToArray();
+        int count = boxes.Length;
         GameDebug.LogError("....................." + count, "Normal");
         for (int i = 0; i < count; i++) {
-            EventNativeBox box = eventList[i];
+            EventNativeBox box = boxes[i];
+            if (box.func == null) continue;
             // With no registered args, the handler gets the object alone or followed by the event
             // args.
             if (box.args == null) {

@@ -319,6 +319,26 @@ public class LuaServicesTests : IDisposable
     }
 
     [Fact]
+    public void AnimationHandlersMayRemoveThemselvesWhileCalledAndGoWithTheirObject()
+    {
+        Run("function Once(go) print('once') AnimationEventUtil.RemoveEventNativeFunc(go, Once) end function Each() print('each') end\n" +
+            "Weak = setmetatable({}, { __mode = 'k' })\n" +
+            "function Add(go) AnimationEventUtil.AddEventNativeFunc(go, Once) AnimationEventUtil.AddEventNativeFunc(go, Each)\n" +
+            " local f = function() end Weak[f] = true AnimationEventUtil.AddEventNativeFunc(go, f) end\n" +
+            "function Held() collectgarbage() return next(Weak) ~= nil end");
+        GameObject hero = new GameObject("hero");
+        lua.CallLuaFunction("Add", hero);
+        hero.SendMessage("CallbackDefine");
+        hero.SendMessage("CallbackDefine");
+        Assert.Equal(1, Count("once"));
+        Assert.Equal(2, Count("each"));
+        Assert.Equal(true, lua.CallLuaFunction("Held")[0]);
+        UnityEngine.Object.Destroy(hero);
+        Engine.Step();
+        Assert.Equal(false, lua.CallLuaFunction("Held")[0]);
+    }
+
+    [Fact]
     public void CallsRunInDelayOrEachFrameForTheirCountOrUntilRemovedOrPopped()
     {
         Run("function Tick(tag) print('tick', tag) end function Frame(n) print('frame', n) end\n" +
