@@ -202,6 +202,8 @@ class EventBox
                 }
                 box.args = temp;
             }
+            // The func passed in is a second handle on the stored one and is not kept.
+            func.Dispose();
         }
         else
         {
@@ -365,16 +367,15 @@ class EventBox
     public void DoFuncs(int t,params object[] args)
     {
         List<HandleBox> group = GetTypeDic(t);
-        // Set before the null check, so a nested DoFuncs of another id overwrites this and sets it
-        // back to 0 when it ends.
+        // Set before the null check; a nested DoFuncs of another id sets it back to this id when
+        // it ends.
+        int last = currentExcute;
         currentExcute = t;
         if (group != null)
         {
             int i = 0;
             int len = group.Count;
-            // Returns without resetting currentExcute, so it stays nonzero after an event whose
-            // list is empty.
-            if (len <= 0) return;
+            if (len <= 0) { currentExcute = last; return; }
             HandleBox box = null;
             if (args == null || args.Length <=0)
             {
@@ -523,7 +524,7 @@ class EventBox
                 }
             }
         }
-        currentExcute = 0;
+        currentExcute = last;
     }
     
     /// <summary>

@@ -231,6 +231,34 @@ public class LuaServicesTests : IDisposable
         Assert.Equal(0, Count("m2"));
     }
 
+    // C# that a Lua handler calls and that changes a toggle on the handler's object, so that the
+    // toggle's change event runs inside the click.
+    static int FlipToggle(IntPtr L)
+    {
+        UIToggle toggle = LuaScriptMgr.GetUnityObject<GameObject>(L, 1).GetComponent<UIToggle>();
+        toggle.value = !toggle.value;
+        return 0;
+    }
+
+    [Fact]
+    public void AClickHandlerThatChangesItsToggleMayRemoveAnotherClickHandler()
+    {
+        LuaScriptMgr.RegisterLib(lua.lua.L, "TestUI", typeof(LuaServicesTests), new[] { new LuaMethod("Flip", FlipToggle) }, null, typeof(object));
+        Run("function First(go) print('first') TestUI.Flip(go) EventUtil.RemoveClickHandler(go, Second) end\n" +
+            "function Second() print('second') end function Third() print('third') end function Changed() print('changed') end\n" +
+            "function Add(go) EventUtil.AddToggleChangeHandler(go, Changed)\n" +
+            " EventUtil.AddClickHandler(go, First) EventUtil.AddClickHandler(go, Second) EventUtil.AddClickHandler(go, Third) end");
+        GameObject button = new GameObject("button");
+        button.AddComponent<UIToggle>();
+        lua.CallLuaFunction("Add", button);
+        UIEventListener.Get(button).OnClick();
+        UIEventListener.Get(button).OnClick();
+        Assert.Equal(2, Count("first"));
+        Assert.Equal(2, Count("changed"));
+        Assert.Equal(0, Count("second"));
+        Assert.Equal(2, Count("third"));
+    }
+
     [Fact]
     public void NGuiTweenAndITweenEventsReachLuaWithTheirArgumentsBeforeTheExtraOnes()
     {
