@@ -185,7 +185,7 @@ public class MessageNotifier
                 handler = callBackList[index];
                 if (this.strCallBack.Contains(handler))
                 {
-                    ioo.gameManager.uluaMgr.CallLuaFunction(handler);
+                    ioo.gameManager.uluaMgr.CallLuaFunction(handler, args);
                 }
             }
         }

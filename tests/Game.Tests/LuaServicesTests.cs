@@ -205,6 +205,8 @@ public class LuaServicesTests : IDisposable
         Assert.Equal(1, Count("by function\tlua\t5"));
         Assert.Equal(1, Count("by function\tC#\t6"));
         Assert.Equal(2, Count("by name"));
+        Assert.Equal(1, Count("by name\tlua\t5"));
+        Assert.Equal(1, Count("by name\tC#\t6"));
         Run("CSFrameMessager.RemoveLuaMessageListener('score', OnScore) CSFrameMessager.RemoveLuaMessageListener('score', 'Listener.OnScore')");
         CSFrameMessager.Notify("score", "late");
         Assert.Equal(2, Count("by name"));
