@@ -102,8 +102,8 @@ public class DOTweenUtil
             // Each argument must be a Vector3, or the cast throws.
             path2.Add((Vector3)args[i]);
         }
-        // Sets the world position, even though the path itself is local.
-        transform.position = path2[0];
+        // The path is local, so the start is set as the local position.
+        transform.localPosition = path2[0];
         transform.gameObject.SetActive(true);
         PathType _type = (PathType)_pathType;
         PathMode _mode = (PathMode)_pathMode;
@@ -354,8 +354,13 @@ public class DOTweenUtil
         if (dic_Tween.ContainsKey(transform))
         {
             // The tween is killed but stays registered; IsActive then returns false until Remove
-            // is called.
+            // is called. Its stored waypoint callback is disposed, as completion would.
             dic_Tween[transform].Kill();
+            if (dic_func.ContainsKey(transform))
+            {
+                dic_func[transform].Dispose();
+                dic_func.Remove(transform);
+            }
         }
 
 
@@ -381,6 +386,11 @@ public class DOTweenUtil
     {
         // Empties the registry as well, so stale entries never point to cleared tweens.
         dic_Tween.Clear();
+        foreach (LuaFunction func in dic_func.Values)
+        {
+            func.Dispose();
+        }
+        dic_func.Clear();
         DOTween.Clear(true);
     }
 

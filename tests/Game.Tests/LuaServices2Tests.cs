@@ -153,6 +153,18 @@ public class LuaServices2Tests : IDisposable
     }
 
     [Fact]
+    public void LocalPathWithItsPointsStartsAtTheFirstPointInTheParent()
+    {
+        Transform parent = new GameObject("school").transform, mover = new GameObject("mover").transform;
+        parent.position = new Vector3(10, 0, 0);
+        mover.parent = parent;
+        DOTweenUtil.DOLocalPath_E(mover, 10, 0, 0, 10, new Vector3(1, 0, 0), new Vector3(3, 0, 0));
+        Assert.True(mover.localPosition == new Vector3(1, 0, 0), mover.localPosition.ToString());
+        Frames(1, 20);
+        Assert.True(mover.localPosition == new Vector3(3, 0, 0), mover.localPosition.ToString());
+    }
+
+    [Fact]
     public void SequenceRunsItsCallbacksAfterTheIntervalAndTheMove()
     {
         Transform mover = new GameObject("mover").transform;
