@@ -17,8 +17,9 @@ public class CoroutineComponent : MonoBehaviour
   void Start ()
   {
     // Each instance gets its own block of ids: instance 0 starts at 0, instance 1 at 1000, so ids
-    // stay apart until one instance issues more than 1000 calls.
-    coroutId = seed * 1000;
+    // stay apart until one instance issues more than 1000 calls. Added, so ids issued before Start
+    // are not issued again.
+    coroutId += seed * 1000;
     seed++;
   }
 
@@ -144,9 +145,10 @@ public class CoroutineComponent : MonoBehaviour
     if (size == 0) {
       return;
     }
-    // Stops the oldest task still pending; unlike RemoveCall it does not dispose its Lua function.
+    // Stops the oldest task still pending and disposes its Lua function, as RemoveCall does.
     LuaCall firstTask = CoroutineTaskList [0];
     StopCoroutine (firstTask.task);
+    firstTask.Dispose ();
     CoroutineTaskList.RemoveAt (0);
     activeCount--;
   }
