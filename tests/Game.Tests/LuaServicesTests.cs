@@ -205,6 +205,8 @@ public class LuaServicesTests : IDisposable
         Assert.Equal(1, Count("by function\tlua\t5"));
         Assert.Equal(1, Count("by function\tC#\t6"));
         Assert.Equal(2, Count("by name"));
+        Assert.Equal(1, Count("by name\tlua\t5"));
+        Assert.Equal(1, Count("by name\tC#\t6"));
         Run("CSFrameMessager.RemoveLuaMessageListener('score', OnScore) CSFrameMessager.RemoveLuaMessageListener('score', 'Listener.OnScore')");
         CSFrameMessager.Notify("score", "late");
         Assert.Equal(2, Count("by name"));
@@ -229,6 +231,34 @@ public class LuaServicesTests : IDisposable
         Assert.Equal(0, Count("second"));
         Assert.Equal(2, Count("m1"));
         Assert.Equal(0, Count("m2"));
+    }
+
+    // C# that a Lua handler calls and that changes a toggle on the handler's object, so that the
+    // toggle's change event runs inside the click.
+    static int FlipToggle(IntPtr L)
+    {
+        UIToggle toggle = LuaScriptMgr.GetUnityObject<GameObject>(L, 1).GetComponent<UIToggle>();
+        toggle.value = !toggle.value;
+        return 0;
+    }
+
+    [Fact]
+    public void AClickHandlerThatChangesItsToggleMayRemoveAnotherClickHandler()
+    {
+        LuaScriptMgr.RegisterLib(lua.lua.L, "TestUI", typeof(LuaServicesTests), new[] { new LuaMethod("Flip", FlipToggle) }, null, typeof(object));
+        Run("function First(go) print('first') TestUI.Flip(go) EventUtil.RemoveClickHandler(go, Second) end\n" +
+            "function Second() print('second') end function Third() print('third') end function Changed() print('changed') end\n" +
+            "function Add(go) EventUtil.AddToggleChangeHandler(go, Changed)\n" +
+            " EventUtil.AddClickHandler(go, First) EventUtil.AddClickHandler(go, Second) EventUtil.AddClickHandler(go, Third) end");
+        GameObject button = new GameObject("button");
+        button.AddComponent<UIToggle>();
+        lua.CallLuaFunction("Add", button);
+        UIEventListener.Get(button).OnClick();
+        UIEventListener.Get(button).OnClick();
+        Assert.Equal(2, Count("first"));
+        Assert.Equal(2, Count("changed"));
+        Assert.Equal(0, Count("second"));
+        Assert.Equal(2, Count("third"));
     }
 
     [Fact]
@@ -316,6 +346,26 @@ public class LuaServicesTests : IDisposable
         int mark = Log.Length;
         play();
         Assert.DoesNotContain("anim", Log.Substring(mark));
+    }
+
+    [Fact]
+    public void AnimationHandlersMayRemoveThemselvesWhileCalledAndGoWithTheirObject()
+    {
+        Run("function Once(go) print('once') AnimationEventUtil.RemoveEventNativeFunc(go, Once) end function Each() print('each') end\n" +
+            "Weak = setmetatable({}, { __mode = 'k' })\n" +
+            "function Add(go) AnimationEventUtil.AddEventNativeFunc(go, Once) AnimationEventUtil.AddEventNativeFunc(go, Each)\n" +
+            " local f = function() end Weak[f] = true AnimationEventUtil.AddEventNativeFunc(go, f) end\n" +
+            "function Held() collectgarbage() return next(Weak) ~= nil end");
+        GameObject hero = new GameObject("hero");
+        lua.CallLuaFunction("Add", hero);
+        hero.SendMessage("CallbackDefine");
+        hero.SendMessage("CallbackDefine");
+        Assert.Equal(1, Count("once"));
+        Assert.Equal(2, Count("each"));
+        Assert.Equal(true, lua.CallLuaFunction("Held")[0]);
+        UnityEngine.Object.Destroy(hero);
+        Engine.Step();
+        Assert.Equal(false, lua.CallLuaFunction("Held")[0]);
     }
 
     [Fact]
