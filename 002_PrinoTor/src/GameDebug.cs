@@ -61,7 +61,7 @@ public class GameDebug : MonoBehaviour {
 	public static void Log(object message, string filter = "Normal") {
 		// This is a substring match. Filter "Normal|Net" passes both "Normal" and "Net", and an
 		// empty filter argument always passes.
-		if (_IsLog && _IsDebug && _Filter.Contains(filter)) {
+		if (_IsLog && _IsDebug && Filter.Contains(filter)) {
 			// Gives hour:minute:second:millisecond, for example 14:03:09:042.
 			string tiemstr = DateTime.Now.ToString("HH:mm:ss:fff");
 			Debug.Log(tiemstr + ":  " + message);
@@ -69,14 +69,14 @@ public class GameDebug : MonoBehaviour {
 	}
 
 	public static void LogWarning(object message, string filter = "Normal") {
-		if (_IsWarning && _IsDebug && _Filter.Contains(filter)) {
+		if (_IsWarning && _IsDebug && Filter.Contains(filter)) {
 			string tiemstr = DateTime.Now.ToString("HH:mm:ss:fff");
 			Debug.LogWarning(tiemstr + ":  " + message);
 		}
 	}
 
 	public static void LogError(object message, string filter = "Normal") {
-		if (_IsError && _IsDebug && _Filter.Contains(filter)) {
+		if (_IsError && _IsDebug && Filter.Contains(filter)) {
 			string tiemstr = DateTime.Now.ToString("HH:mm:ss:fff");
 			Debug.LogError(tiemstr + ":  " + message);
 		}

@@ -106,6 +106,25 @@ public class EngineJobsTests
         Assert.Equal("Normal", GameDebug.Filter);
     }
 
+    [Fact]
+    public void GameDebugLogsAfterLuaClearsTheFilter()
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            var lua = new LuaScriptMgr();
+            ((LuaInterface.LuaFunction)lua.CallLuaFunction("load", "GameDebug.Filter = nil; GameDebug.Log('shown', 'Normal')")[0]).Call();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Contains(":  shown", output.ToString());
+        Assert.Equal("Normal", GameDebug.Filter);
+    }
+
     const string GunBundle = @"{ ""assets"": [
         { ""type"": ""GameObject"", ""name"": ""Gun"", ""layer"": 5,
           ""components"": [ { ""type"": ""GunControl"", ""fields"": { ""gunFire"": { ""path"": ""b"" }, ""gunList"": [ { ""path"": ""a"" }, { ""path"": ""b"" } ] } },
