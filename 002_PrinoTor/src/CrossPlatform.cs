@@ -65,11 +65,11 @@ public class CrossPlatform:ICPAccountManager, ICPExtentsion,ICPGameController, I
   }
   
   /// <summary>
-  /// A fixed local folder, created if absent. File.Exists is false for a directory, so
+  /// A folder under persistentDataPath, created if absent. File.Exists is false for a directory, so
   /// CreateDirectory always runs, which is harmless when the folder already exists.
   /// </summary>
   public virtual string OnAchivePlatformFileDir() {
-    string canUsePath = "/Users/developer/Documents/Workspace/U3D_LKPY_UU/tempNativeDir/";
+    string canUsePath = Application.persistentDataPath + "/tempNativeDir/";
     if (!File.Exists(canUsePath))
     {
       Directory.CreateDirectory(canUsePath);

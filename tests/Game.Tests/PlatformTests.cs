@@ -61,6 +61,16 @@ public class PlatformTests : IDisposable
     }
 
     [Fact]
+    public void TheDefaultPlatformsFileFolderIsUnderThePersistentFolder()
+    {
+        Engine.PersistentDataPath = persistent;
+        LuaScriptMgr lua = new LuaScriptMgr();
+        object dir = ((LuaFunction)lua.CallLuaFunction("load", "return CrossPlatformInterface.New().CrossPlatFormInstance:OnAchivePlatformFileDir()")[0]).Call()[0];
+        Assert.Equal(persistent + "/tempNativeDir/", dir);
+        Assert.True(Directory.Exists((string)dir));
+    }
+
+    [Fact]
     public void NativeMessagesToTheReceiverReachLuaWithTheSplitValues()
     {
         Program.Setup(BootTests.Assets, persistent, "LinuxPlayer", null, null);
