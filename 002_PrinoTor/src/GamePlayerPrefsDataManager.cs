@@ -206,7 +206,7 @@ public class GamePlayerPrefsDataManager : MonoBehaviour
             {
                 return true;
             }
-            return false;
+            return result == bool.TrueString;
         }
         set
         {
@@ -228,7 +228,7 @@ public class GamePlayerPrefsDataManager : MonoBehaviour
             {
                 return true;
             }
-            return false;
+            return result == bool.TrueString;
         }
         set
         {
@@ -250,7 +250,7 @@ public class GamePlayerPrefsDataManager : MonoBehaviour
             {
                 return true;
             }
-            return false;
+            return result == bool.TrueString;
         }
         set
         {
@@ -272,7 +272,7 @@ public class GamePlayerPrefsDataManager : MonoBehaviour
             {
                 return true;
             }
-            return false;
+            return result == bool.TrueString;
         }
         set
         {

@@ -46,6 +46,25 @@ public class OwnClassesTests
     }
 
     [Fact]
+    public void GameSwitchesReadBackWhatWasStored()
+    {
+        Assert.True(GamePlayerPrefsDataManager.GameFistAutoGun);
+        GamePlayerPrefsDataManager.GameFistAutoGun = false;
+        GamePlayerPrefsDataManager.GameFistLockBoss = false;
+        GamePlayerPrefsDataManager.GameFistLockFish = false;
+        GamePlayerPrefsDataManager.GameAddGun = false;
+        Assert.False(GamePlayerPrefsDataManager.GameFistAutoGun);
+        GamePlayerPrefsDataManager.GameFistAutoGun = true;
+        GamePlayerPrefsDataManager.GameFistLockBoss = true;
+        GamePlayerPrefsDataManager.GameFistLockFish = true;
+        GamePlayerPrefsDataManager.GameAddGun = true;
+        Assert.True(GamePlayerPrefsDataManager.GameFistAutoGun);
+        Assert.True(GamePlayerPrefsDataManager.GameFistLockBoss);
+        Assert.True(GamePlayerPrefsDataManager.GameFistLockFish);
+        Assert.True(GamePlayerPrefsDataManager.GameAddGun);
+    }
+
+    [Fact]
     public void UiPoolHandsBackTheSameCopyAfterRecycling()
     {
         var coin = new GameObject("Coin");
