@@ -47,7 +47,7 @@ public class Converter
     public static float GetBigEndian(float value)
     {
         if (BitConverter.IsLittleEndian)
-            return swapByteOrder((int)value);
+            return swapByteOrder(value);
 
         return value;
     }
@@ -123,5 +123,12 @@ public class Converter
         byte[] floatArray = BitConverter.GetBytes(value);
         Array.Reverse(floatArray, 0, floatArray.Length);
         return BitConverter.ToDouble(floatArray, 0);
+    }
+
+    private static float swapByteOrder(float value)
+    {
+        byte[] floatArray = BitConverter.GetBytes(value);
+        Array.Reverse(floatArray, 0, floatArray.Length);
+        return BitConverter.ToSingle(floatArray, 0);
     }
 }

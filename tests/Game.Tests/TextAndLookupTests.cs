@@ -65,6 +65,9 @@ public class TextAndLookupTests
         Assert.Equal(0x0807060504030201L, Converter.GetBigEndian(0x0102030405060708L));
         Assert.Equal(0x12345678u, Converter.GetLittleEndian(0x12345678u));
         Assert.Equal(1.5, Converter.GetBigEndian(Converter.GetBigEndian(1.5)));
+        byte[] bytes = BitConverter.GetBytes(2.5f);
+        Array.Reverse(bytes);
+        Assert.Equal(bytes, BitConverter.GetBytes(Converter.GetBigEndian(2.5f)));
     }
 
     [Fact]
