@@ -29,6 +29,7 @@ public class AnimationSprite : MonoBehaviour
         myIndex = 0;
         preIndex = 0;
         lastIndex = 0;
+        oneTime = true;
     }
     public void PlayAnimationSprite()
     {

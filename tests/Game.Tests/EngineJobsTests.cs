@@ -180,6 +180,25 @@ public class EngineJobsTests
     }
 
     [Fact]
+    public void AnimationSpriteStoppedAtItsLastFramePlaysAgainAfterInit()
+    {
+        var go = new GameObject("sprite");
+        go.AddComponent<MeshRenderer>();
+        var sprite = go.AddComponent<AnimationSprite>();
+        sprite.frameSpeed = 6;
+        sprite.lastFrameNo = 2;
+        Engine.Step();
+        for (int play = 0; play < 2; play++)
+        {
+            sprite.initAnimationData();
+            Engine.AddTime(1.5f);
+            Engine.Step();
+            sprite.PlayAnimationSprite();
+            Assert.Equal(1 / 3f, go.GetComponent<Renderer>().material.mainTextureOffset.x, 3);
+        }
+    }
+
+    [Fact]
     public void CameraDepthIsTurnedOnOnlyFromNone()
     {
         var plain = new GameObject("a").AddComponent<EnableCameraDepthInForward>();
