@@ -125,7 +125,9 @@ namespace System.ByteBuffer
         /// </summary>
         public void PushUInt16(ushort Num)
         {
-                // Push methods always write big-endian, whatever Order is set to.
+                // Push methods write in Order, as the Pop methods read.
+                if (this.BYTE_ORDER == ByteOrder.ByteOrder_LITTLE_ENDIAN)
+                    Num = (ushort)((Num >> 8) | (Num << 8));
                 this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0xFF00) >> 8 & 0x00FF);
                 this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0xFF) & 0x00FF);
 
@@ -133,6 +135,8 @@ namespace System.ByteBuffer
 
         public void PushInt(uint Num)
         {
+                if (this.BYTE_ORDER == ByteOrder.ByteOrder_LITTLE_ENDIAN)
+                    Num = (Num >> 24) | ((Num >> 8) & 0xFF00) | ((Num << 8) & 0xFF0000) | (Num << 24);
                 this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0xFF000000) >> 24 & 0x000000FF);
                 this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x00FF0000) >> 16 & 0x000000FF);
                 this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x0000FF00) >> 8 & 0x000000FF);
@@ -146,7 +150,9 @@ namespace System.ByteBuffer
         public void PushLong(Int64 Num)
         {
 
-            // Only the low 32 bits are written, in big-endian order, so this uses 4 bytes, not 8.
+            // Only the low 32 bits are written, in Order, so this uses 4 bytes, not 8.
+            if (this.BYTE_ORDER == ByteOrder.ByteOrder_LITTLE_ENDIAN)
+                Num = ((Num & 0xFF) << 24) | ((Num & 0xFF00) << 8) | ((Num >> 8) & 0xFF00) | ((Num >> 24) & 0xFF);
             this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0xFF000000) >> 24 & 0x000000FF);
             this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x00FF0000) >> 16 & 0x000000FF);
             this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x0000FF00) >> 8 & 0x000000FF);
@@ -337,7 +343,7 @@ namespace System.ByteBuffer
             // Length grows only when the write moves past the current end; an overwrite inside the
             // written data leaves it unchanged.
             if (CURRENT_POSITION > CURRENT_LENGTH)
-                CURRENT_LENGTH++;
+                CURRENT_LENGTH = CURRENT_POSITION;
 
         }
 
