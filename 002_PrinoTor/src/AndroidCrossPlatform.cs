@@ -315,22 +315,19 @@ public class AndroidCrossPlatform : CrossPlatform {
     return null;
   }
   
-  /// <summary>
-  /// Any failure here is swallowed without being logged.
-  /// </summary>
   public override void OnRegisteAccount(string account, string password) {
     try {
       UnitedPlatform.Call ("OnRegisteAccount", account, password);
-    } catch (Exception) {
-
+    } catch (Exception ex) {
+      GameDebug.LogError (ex, "Normal");
     }
   }
 
   public override void OnModifyPassword(string newpassword) {
     try {
       UnitedPlatform.Call ("OnModifyPassword", newpassword);
-    } catch (Exception) {
-
+    } catch (Exception ex) {
+      GameDebug.LogError (ex, "Normal");
     }
   }
 
