@@ -122,6 +122,7 @@ public class MusicPlayer : MonoBehaviour {
         mgr.OnMusicVolumeChange -= OnVolumeChange;
         mgr.OnStopMusic -= OnStop;
         Source.clip = null;
+        Destroy(Source);
         Destroy(this);
     }
 
