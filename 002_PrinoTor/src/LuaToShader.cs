@@ -25,6 +25,12 @@ public class LuaToShader : MonoBehaviour {
 		tex.onRender+=new UIDrawCall.OnRenderCallback(Refresh);				
 	}
 
+	void OnDestroy()
+	{
+		if (tex != null)
+			tex.onRender-=new UIDrawCall.OnRenderCallback(Refresh);
+	}
+
 	public void Refresh(Material m)
 	{
 		// Only the value matching pt is sent. Other stored values are ignored.
