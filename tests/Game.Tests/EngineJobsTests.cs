@@ -106,6 +106,25 @@ public class EngineJobsTests
         Assert.Equal("Normal", GameDebug.Filter);
     }
 
+    [Fact]
+    public void GameDebugLogsAfterLuaClearsTheFilter()
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            var lua = new LuaScriptMgr();
+            ((LuaInterface.LuaFunction)lua.CallLuaFunction("load", "GameDebug.Filter = nil; GameDebug.Log('shown', 'Normal')")[0]).Call();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Contains(":  shown", output.ToString());
+        Assert.Equal("Normal", GameDebug.Filter);
+    }
+
     const string GunBundle = @"{ ""assets"": [
         { ""type"": ""GameObject"", ""name"": ""Gun"", ""layer"": 5,
           ""components"": [ { ""type"": ""GunControl"", ""fields"": { ""gunFire"": { ""path"": ""b"" }, ""gunList"": [ { ""path"": ""a"" }, { ""path"": ""b"" } ] } },
@@ -158,6 +177,25 @@ public class EngineJobsTests
         Assert.True(go != null);
         Engine.Step();
         Assert.True(go == null);
+    }
+
+    [Fact]
+    public void AnimationSpriteStoppedAtItsLastFramePlaysAgainAfterInit()
+    {
+        var go = new GameObject("sprite");
+        go.AddComponent<MeshRenderer>();
+        var sprite = go.AddComponent<AnimationSprite>();
+        sprite.frameSpeed = 6;
+        sprite.lastFrameNo = 2;
+        Engine.Step();
+        for (int play = 0; play < 2; play++)
+        {
+            sprite.initAnimationData();
+            Engine.AddTime(1.5f);
+            Engine.Step();
+            sprite.PlayAnimationSprite();
+            Assert.Equal(1 / 3f, go.GetComponent<Renderer>().material.mainTextureOffset.x, 3);
+        }
     }
 
     [Fact]
