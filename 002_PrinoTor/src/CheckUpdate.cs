@@ -27,6 +27,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
 
     public void Check() {
         uluaMgr = ioo.gameManager.uluaMgr;
+        versionDic.Clear();
         StartCoroutine(CheckResource());
         stop = false;
     }

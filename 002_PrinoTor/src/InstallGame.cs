@@ -48,7 +48,7 @@ public class InstallGame : SingletonMono<InstallGame>
             var result = ioo.gameManager.uluaMgr.CallLuaFunction("FlistManager.GetInstallFlist", new object[] { flistName, dataPath });
             double key = (double)result[5];
             int newVer = (int)key;
-            Const.verDic.Add(flistName, newVer);
+            Const.verDic[flistName] = newVer;
             loader = new ResourceLoader(flistName, newVer.ToString(), false);
             loader.AddLoadInfo(result);
             StartInstall();

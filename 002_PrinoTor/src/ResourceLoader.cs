@@ -177,6 +177,7 @@ public class ResourceLoader {
 			} else if (File.Exists (filePath)) {
 				string localFileMd5 = null;
 				if (Application.platform == RuntimePlatform.IPhonePlayer) {
+					localFileMd5 = Util.md5file (filePath);
 				} else {
 					localFileMd5 = Util.md5file (filePath);
 				}
@@ -334,6 +335,7 @@ public class ResourceLoader {
 
 		string localFileMd5 = null;
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			localFileMd5 = Util.md5file (filePath);
 		} else {
 			localFileMd5 = Util.md5file (filePath);
 		}

@@ -15,6 +15,8 @@ public class ResourceUpdateManager : SingletonMono<ResourceUpdateManager> {
 
 	private int noticeCount;
 
+	private int loaderCount;
+
 	public float totalRam;
 
 	public float currentRam;
@@ -36,6 +38,8 @@ public class ResourceUpdateManager : SingletonMono<ResourceUpdateManager> {
 		dataPath = Util.DataPath;
 		resPath = Util.AppContentPath();
 		noticeCount = 0;
+		loaderCount = urlDic.Count;
+		loaderList.Clear();
 		totalRam = 0f;
 		currentRam = 0f;
 		totalCount = 0;
@@ -73,7 +77,7 @@ public class ResourceUpdateManager : SingletonMono<ResourceUpdateManager> {
 		noticeCount++;
 	    totalRam += loader.totalRam;
 		totalCount += loader.totalCount;
-		if (noticeCount == loaderList.Count) {
+		if (noticeCount == loaderCount) {
 			noticeCount = 0;
 			for (int i = 0; i < loaderList.Count; i++) {
 				StartCoroutine(loaderList[i].StartDown());

@@ -219,4 +219,99 @@ public class UpdateTests : IDisposable
         Assert.True(Until("LoginPage.EnterPage"), Output);
         Assert.Contains("fishflist not Need Update", Output);
     }
+
+    // A retry in one run (Lua's ResourceUpdateUtil.UpdateResource) after the host list was found new
+    // and a child list's check then failed.
+    [Fact]
+    public void ARetryAfterAFailedChildCheckCompletesTheUpdate()
+    {
+        service = UpdateService.Start(port, cdn);
+        PublishNewPage();
+        File.WriteAllText(Path.Combine(cdn, "fishflist.txt"), "not a list");
+        Boot();
+        PlayerPrefs.SetString("ChildFlists", "fishflist");
+        Assert.True(Until("CheckUpdate Error"), Output);
+        File.Delete(Path.Combine(cdn, "fishflist.txt"));
+        ioo.gameManager.uluaMgr.CallLuaFunction("ResourceUpdateUtil.UpdateResource");
+        Assert.True(Until("LoginPage.EnterPage, updated"), Output);
+        Assert.Equal("1.2.0(2)", PlayerPrefs.GetString("Version"));
+    }
+
+    // The service goes away after answering and before the new list is fetched; a retry in the same
+    // run completes once it is back.
+    [Fact]
+    public void ARetryAfterTheNewListFailedToDownloadCompletesTheUpdate()
+    {
+        service = UpdateService.Start(port, cdn);
+        PublishNewPage();
+        Boot();
+        Assert.True(Until("Host Need Update"), Output);
+        service.Close();
+        Assert.True(Until("Use Master Error"), Output);
+        service = UpdateService.Start(port, cdn);
+        ioo.gameManager.uluaMgr.CallLuaFunction("ResourceUpdateUtil.UpdateResource");
+        Assert.True(Until("LoginPage.EnterPage, updated"), Output);
+        Assert.Equal("1.2.0(2)", PlayerPrefs.GetString("Version"));
+    }
+
+    [Fact]
+    public void AFailedChildInstallRetriedInOneRunSucceeds()
+    {
+        service = UpdateService.Start(port, cdn);
+        const string fish = "luaEn/fish/FishGame.lua";
+        Publish("fishflist", 1, null, fish);
+        File.Move(Path.Combine(cdn, fish), Path.Combine(root, "FishGame.lua"));
+        Boot();
+        Assert.True(Until("LoginPage.EnterPage"), Output);
+        ioo.gameManager.uluaMgr.CallLuaFunction("ChildGame.Install", "fishflist");
+        Assert.True(Until("Install_Fail\t2"), Output);
+
+        File.Move(Path.Combine(root, "FishGame.lua"), Path.Combine(cdn, fish));
+        ioo.gameManager.uluaMgr.CallLuaFunction("ChildGame.Install", "fishflist");
+        Assert.True(Until("Install_Success"), Output);
+        Assert.True(File.Exists(Path.Combine(data, fish)));
+        Assert.Equal("1.2.0(1.1)", PlayerPrefs.GetString("Version"));
+    }
+
+    // The host list's new version was downloaded by an earlier start whose downloads failed; the
+    // child list's is not yet: each list's files are fetched once, and only when both lists are in.
+    [Fact]
+    public void AHostListAlreadyDownloadedAndAChildListEachLoadOnce()
+    {
+        service = UpdateService.Start(port, cdn);
+        const string fish = "luaEn/fish/FishGame.lua";
+        Publish("fishflist", 1, null, fish);
+        Boot();
+        Assert.True(Until("LoginPage.EnterPage"), Output);
+        ioo.gameManager.uluaMgr.CallLuaFunction("ChildGame.Install", "fishflist");
+        Assert.True(Until("Install_Success"), Output);
+
+        File.AppendAllText(Path.Combine(cdn, fish), "-- 2");
+        Publish("fishflist", 2, Path.Combine(data, "fishflist.txt"), fish);
+        PublishNewPage();
+        File.Copy(Path.Combine(cdn, "hostflist.txt"), Path.Combine(data, "Lasthostflist.txt"));
+        Boot();
+        Assert.True(Until("LoginPage.EnterPage, updated"), Output);
+        Assert.Equal(1, Count("hostflist_Loader Success"));
+        Assert.Equal(1, Count("fishflist_Loader Success"));
+        Assert.Equal(File.ReadAllText(Path.Combine(cdn, fish)), File.ReadAllText(Path.Combine(data, fish)));
+        Assert.Equal("1.2.0(2.2)", PlayerPrefs.GetString("Version"));
+    }
+
+    // iOS is followed through the code: the platform changes once the start-up objects exist, since
+    // the iOS native library is not here. A changed file already unpacked, and a new file.
+    [Theory]
+    [InlineData(Page)]
+    [InlineData("luaEn/pages/NewPage.lua")]
+    public void AnUpdateOnIPhoneChecksTheFilesAndCompletes(string file)
+    {
+        service = UpdateService.Start(port, cdn);
+        if (file != Page) File.WriteAllText(Path.Combine(cdn, file), "print('NewPage')");
+        Publish("hostflist", 2, Path.Combine(BootTests.Assets, "StreamingAssets/hostflist.txt"), file);
+        Boot();
+        Engine.Platform = RuntimePlatform.IPhonePlayer;
+        Assert.True(Until("hostflist_Loader Success"), Output);
+        Assert.Equal(File.ReadAllText(Path.Combine(cdn, file)), File.ReadAllText(Path.Combine(data, file)));
+        Assert.Equal("1.2.0(2)", PlayerPrefs.GetString("Version"));
+    }
 }
