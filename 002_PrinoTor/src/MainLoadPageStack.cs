@@ -166,6 +166,7 @@ public class MainLoadPageStack : GamePage
             if (www2.error != null)
             {
                 GameDebug.LogError(www2.error, "Normal");
+                mainBackgroundList.Add(null);
             }
             else
             {
@@ -186,6 +187,7 @@ public class MainLoadPageStack : GamePage
             if (www3.error != null)
             {
                 GameDebug.LogError(www3.error, "Normal");
+                mainBackgroundList.Add(null);
             }
             else
             {
@@ -206,6 +208,7 @@ public class MainLoadPageStack : GamePage
             if (www4.error != null)
             {
                 GameDebug.LogError(www4.error, "Normal");
+                mainBackgroundList.Add(null);
             }
             else
             {
@@ -232,7 +235,8 @@ public class MainLoadPageStack : GamePage
         go.transform.localPosition = Vector3.zero;
         WidgetReference widget = go.GetComponent<WidgetReference>();
 
-        // Component slots 0 to 2 take the textures in load order: login, progress, logo.
+        // Component slots 0 to 2 take the textures in load order: login, progress, logo; one that
+        // failed to load leaves its slot empty.
         for (int i = 0; i < 3; i++)
         {
             UITexture tex = widget.GetComponentByIndex(i) as UITexture;

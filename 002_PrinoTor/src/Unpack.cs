@@ -61,12 +61,15 @@ public class Unpack : SingletonMono<Unpack> {
 		yield return www;
 		if (www.error != null) {
 			GameDebug.LogError ("www222......."+www.error);
+			www.Dispose ();
+			yield break;
 		}
 		if (www.isDone) {
 			
 			//下载资源
 			File.WriteAllBytes (outfile, www.bytes);
 		}
+		www.Dispose ();
 		}else{
 			File.Copy(infile, outfile, true);
 		}
@@ -99,11 +102,18 @@ public class Unpack : SingletonMono<Unpack> {
 					{	
 				WWW www = new WWW(infile);
 				yield return www;
+						if (www.error != null) {
+							GameDebug.LogError ("www......."+www.error);
+							www.Dispose ();
+							File.Delete (dataPath + "files.txt");
+							yield break;
+						}
 						if(www.isDone){
 							
 							//下载资源
 							File.WriteAllBytes(outfile, www.bytes);
 						}
+						www.Dispose ();
 					}else{
 						if(!fileName.Equals("file.txt"))
 						{
@@ -126,6 +136,7 @@ public class Unpack : SingletonMono<Unpack> {
 				//下载资源
 				File.WriteAllBytes (outfile, www.bytes);
 			}
+			www.Dispose ();
 		} else {
 			File.Copy(infile, outfile, true);
 		}

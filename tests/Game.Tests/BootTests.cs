@@ -76,4 +76,46 @@ public class BootTests : IDisposable
         Engine.Step();
         Assert.Equal(2, Count("LuaNativePlatform.DrawBackPage"));
     }
+
+    // A copy of the packaged content without one file.
+    string AssetsWithout(string file)
+    {
+        string copy = persistent + "-assets";
+        foreach (string f in Directory.GetFiles(Assets, "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(copy, Path.GetRelativePath(Assets, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(f, to);
+        }
+        File.Delete(Path.Combine(copy, "StreamingAssets", file));
+        return copy;
+    }
+
+    [Fact]
+    public void ASplashTextureThatFailsToLoadLeavesItsSlotEmptyAndTheBootGoesOn()
+    {
+        Program.Setup(AssetsWithout("texture/host/Texture_Progress.png"), persistent, "LinuxPlayer", null, null);
+        Assert.True(RunUntil(output, "LoadConfig 10%"), output.ToString());
+        WidgetReference widget = GameObject.Find("Surface_MainLoadHost").GetComponent<WidgetReference>();
+        Assert.NotNull((widget.GetComponentByIndex(0) as UITexture).mainTexture);
+        Assert.Null((widget.GetComponentByIndex(1) as UITexture).mainTexture);
+        Assert.NotNull((widget.GetComponentByIndex(2) as UITexture).mainTexture);
+        Assert.True(RunUntil(output, "LoginPage.EnterPage"), output.ToString());
+    }
+
+    // On Android the packaged content is read through WWW: a file that cannot be read stops the
+    // unpack, and the data folder is left without its file list, so the next start unpacks again.
+    [Theory]
+    [InlineData("files.txt")]
+    [InlineData("luaEn/pages/LoginPage.lua")]
+    public void AnUnreadablePackagedFileOnAndroidStopsTheUnpack(string file)
+    {
+        Program.Setup(AssetsWithout(file), persistent, "Android", null, null);
+        Assert.True(RunUntil(output, "LoadConfig 100%"), output.ToString());
+        RunUntil(output, "game.lua: Lua VM started", 50);
+        string data = Path.Combine(persistent, "tb_arcade");
+        Assert.False(File.Exists(Path.Combine(data, "files.txt")));
+        Assert.False(File.Exists(Path.Combine(data, file)));
+        Assert.DoesNotContain("game.lua: Lua VM started", output.ToString());
+    }
 }
