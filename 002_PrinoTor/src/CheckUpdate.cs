@@ -88,6 +88,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
         if (www.error != null) {
             Debug.LogError("error..update..." + www.error);
             ioo.gameManager.loadTip("网络异常,请检查网络后在重试!");
+            www.Dispose();
             yield break;
         }
 
@@ -145,6 +146,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
                     if (www.error != null) {
                         Debug.LogError("CheckUpdate Error..............." + www.error);
                         ioo.gameManager.loadTip("网络异常,请检查网络后在重试!");
+                        www.Dispose();
                         yield break;
                     }
                     dict = Json.Deserialize(www.text) as Dictionary<string, object>;
@@ -187,6 +189,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
                     {
                         Debug.LogError("CheckUpdate Error..............." + www.error);
                         ioo.gameManager.loadTip("网络异常,请检查网络后在重试!");
+                        www.Dispose();
                         yield break;
                     }
                     dict = Json.Deserialize(www.text) as Dictionary<string, object>;

@@ -108,6 +108,7 @@ public class InstallGame : SingletonMono<InstallGame>
         {
             GameDebug.LogError(flistName+" Install Error..............." + www.error);
             InstallFail(0);
+            www.Dispose();
             yield break;
         }
         Dictionary<string, object> dict = Json.Deserialize(www.text) as Dictionary<string, object>;

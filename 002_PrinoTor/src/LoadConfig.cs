@@ -14,13 +14,17 @@ public class LoadConfig : SingletonMono<LoadConfig> {
 
 	private bool ischeck = true;
 
+	private IEnumerator loading;
+
 	public void Start() {
 		this.name="LoadConfig";
 	}
 	public void LoadPlatformConfig() {
 		pregressValue = 0;
 		ischeck = true;
-		StartCoroutine (Load ());
+		stop = false;
+		loading = Load ();
+		StartCoroutine (loading);
 		ioo.gameManager.currLoad = CurrentLoadType.OnLoadConfig;
 		string version = PlayerPrefs.GetString ("Version");
 		if (!version.Equals (string.Empty)) {
@@ -69,7 +73,7 @@ public class LoadConfig : SingletonMono<LoadConfig> {
 
 	public void Complete()
 	{
-        StopCoroutine(Load());
+        StopCoroutine(loading);
 		stop = true;
 		ioo.gameManager.CheckUnpackResouce ();
 	}

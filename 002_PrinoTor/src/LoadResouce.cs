@@ -11,11 +11,14 @@ public class LoadResouce : SingletonMono<LoadResouce> {
 
 	private bool stop=false;
 
+	private IEnumerator loading;
+
 	public void Start() {
 		this.name="LoadResouce";
 	}
 	public void LoadLocalResouces() {
-		StartCoroutine (Load ());
+		loading = Load ();
+		StartCoroutine (loading);
 		ioo.gameManager.currLoad = CurrentLoadType.OnLoadResouce;
 	}
 	IEnumerator Load()
@@ -30,6 +33,6 @@ public class LoadResouce : SingletonMono<LoadResouce> {
 
 	public void Complete()
 	{
-		StopCoroutine (Load ());
+		StopCoroutine (loading);
 		stop = true;
 	}}

@@ -239,6 +239,7 @@ public class ResourceLoader {
 							{
 								SingletonMono<InstallGame>.Instance.InstallFail(2);
 							}
+							newWWW.Dispose ();
 							yield break;
 						} else {
 							isLoad = true;
