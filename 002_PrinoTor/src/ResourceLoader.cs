@@ -177,6 +177,7 @@ public class ResourceLoader {
 			} else if (File.Exists (filePath)) {
 				string localFileMd5 = null;
 				if (Application.platform == RuntimePlatform.IPhonePlayer) {
+					localFileMd5 = Util.md5file (filePath);
 				} else {
 					localFileMd5 = Util.md5file (filePath);
 				}
@@ -238,6 +239,7 @@ public class ResourceLoader {
 							{
 								SingletonMono<InstallGame>.Instance.InstallFail(2);
 							}
+							newWWW.Dispose ();
 							yield break;
 						} else {
 							isLoad = true;
@@ -334,6 +336,7 @@ public class ResourceLoader {
 
 		string localFileMd5 = null;
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			localFileMd5 = Util.md5file (filePath);
 		} else {
 			localFileMd5 = Util.md5file (filePath);
 		}
