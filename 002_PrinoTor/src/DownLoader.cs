@@ -109,7 +109,9 @@ public class DownLoader : BaseLua
         }
 
         //------------清理WWW内存-----------
-        if (wList.Count == 0 && isStartLoad)
+        // An atlas still loading its prefab and texture has left wList but is still counted in
+        // loadingCount.
+        if (wList.Count == 0 && loadingCount == 0 && isStartLoad)
         {
             isStartLoad = false;
             completeCount = 0;
@@ -133,9 +135,9 @@ public class DownLoader : BaseLua
 
         loadingCount++;
         string rootPath = "file://" + Util.DataPath + gameBundle.path + ".assetbundle";
-        // This placeholder is replaced only when the request succeeds. On error, the later Load
-        // and LoadAsync calls run against it.
-        AssetBundle bundle = new AssetBundle();
+        // Set only when the request succeeds. On error it stays null: the PB and atlas steps are
+        // skipped and the page is told of a bundle that did not load.
+        AssetBundle bundle = null;
 
 
 
@@ -168,7 +170,7 @@ public class DownLoader : BaseLua
         // The "PB" bundle carries protocol definitions. Each name the page returns from
         // GetBundle's GetPBList is read as a TextAsset and passed to the Lua function
         // GolbalPbco.register as (name, bytes).
-        if (assetName.Equals("PB"))
+        if (assetName.Equals("PB") && bundle != null)
         {
             curpage.PBList = curpage.CallPageStackMethod("GetPBList");
             int index = 0;
@@ -214,9 +216,9 @@ public class DownLoader : BaseLua
             if (request.isDone)
             {
                 GameObject mainAsset = request.asset as GameObject;
-                // If the asset is missing or has no UIAtlas, this line throws; the try block below
-                // does not cover it.
-                UIAtlas mainAssetAtlas = mainAsset.GetComponent<UIAtlas>();
+                // A missing asset, or one without a UIAtlas, leaves this null; the try block below
+                // logs it and the load still completes.
+                UIAtlas mainAssetAtlas = mainAsset == null ? null : mainAsset.GetComponent<UIAtlas>();
 
                 string pngURL = "file://" + Util.DataPath + "atlas/" + gameBundle.belong.ToLower() + "/" + PrefabName.Trim() + ".png";
 
@@ -252,8 +254,9 @@ public class DownLoader : BaseLua
         gameBundle.bundle = bundle;
 
         //载入每个bundle完成后，通知大场景统计总进度
-        LoadComplete(gameBundle, preSceneType, assetType);
+        // Counted out first: LoadComplete may call StopDownLoad, which resets the count.
         loadingCount--;
+        LoadComplete(gameBundle, preSceneType, assetType);
     }
 
     /// <summary>
@@ -261,8 +264,11 @@ public class DownLoader : BaseLua
     /// </summary>
     public void StopDownLoad()
     {
-        // StopCoroutine by name only stops coroutines that were started by name. Loading is
-        // started with an IEnumerator.
-        StopCoroutine("Loading");
+        // Loading is started with an IEnumerator, which StopCoroutine by name does not stop: every
+        // coroutine of this loader is a Loading one. The queue and the requests go with them.
+        StopAllCoroutines();
+        arrayBundle.Clear();
+        wList.Clear();
+        loadingCount = 0;
     }
 }
