@@ -41,7 +41,8 @@ public class GameBundleContainer
     public void CreateDependency(string assetName, GamePage page)
     {
         // The page is added to the existing user list for this asset name. It is not checked for
-        // duplicates, so adding the same page twice needs two removals.
+        // duplicates, so adding the same page twice needs two removals. A list emptied earlier and
+        // still waiting in clearAssetList is in use again, so FreshResources must keep it.
         if (assetDependency.ContainsValue(assetName))
         {
             foreach (var item in assetDependency.Keys)
@@ -49,6 +50,7 @@ public class GameBundleContainer
                 if (assetDependency[item] == assetName)
                 {
                     item.Add(page);
+                    clearAssetList.Remove(item);
                 }
             }
         }
