@@ -204,12 +204,16 @@ public class GamePageStackManager : MonoBehaviour
 	/// </summary>
 	public Transform GetRootTrans(string belong)
 	{
-        // rootDic gets an entry only when the group object is created here.
+        // A group object found under the manager (not yet in rootDic) is entered as well.
         Transform trans = Obj.transform.FindChild(belong);
         if (trans == null)
         {
             trans = new GameObject(belong).transform;
             trans.parent = Obj.transform;
+            rootDic.Add(belong, trans);
+        }
+        else if (!rootDic.ContainsKey(belong))
+        {
             rootDic.Add(belong, trans);
         }
           return trans;
@@ -222,10 +226,11 @@ public class GamePageStackManager : MonoBehaviour
 	{
 	   Transform root=rootDic[belong];
 		// The group object is removed only when the named page is its last child. Destroy takes
-		// effect at the end of the frame.
+		// effect at the end of the frame, so the name goes now: GetRootTrans must not find it.
 		if(root.childCount==1&&root.GetChild(0).name.Equals(pageName))
 		{
 			rootDic.Remove(belong);
+			root.name = belong + " (cleared)";
 			Destroy(root.gameObject);
 		}
 		
