@@ -187,12 +187,12 @@ public class GamePage : BasePage
     private void CheckLoadAssetDependencies()
     {
         // Each returned entry must be an ArrayList that CreateByArray accepts. A null result from
-        // the script throws on Length before the null check below is reached.
+        // the script requests nothing and leaves the page as it is (see the null check below).
         object[] obj = CallPageStackMethod("GetAssetDependencies");
         // LoadCount must equal the number of bundles requested here. LoadComplete counts it down,
         // and only the call that reaches zero builds the surface.
-        LoadCount = obj.Length;
-        for (int i = 0; i < obj.Length; ++i)
+        LoadCount = obj == null ? 0 : obj.Length;
+        for (int i = 0; obj != null && i < obj.Length; ++i)
         {
             ArrayList array = (ArrayList)obj[i];
             GameBundle gameBundle = GamePageStackManager.Instance.bundleContainer.CreateByArray(array);
@@ -333,9 +333,15 @@ public class GamePage : BasePage
         // name in one frame can both see no panel and both instantiate it.
         yield return new WaitForEndOfFrame(); 
 
-		// An early exit here never raises createpanelSuccess. If any panel fails or is already
-		// present, the page does not reach InitEnd through this path.
-		if (FindPanel(name) != null || prefab == null) yield break;
+		// A missing prefab exits without raising createpanelSuccess, so the page does not reach
+		// InitEnd through this path. A panel already present (one kept shown through an
+		// UnLoadMode.All exit) counts as created.
+		if (prefab == null) yield break;
+		if (FindPanel(name) != null)
+		{
+			if (++createpanelSuccess == createPanelCount && this.pageState == PageState.Initing) NotifyPageInitedComplete();
+			yield break;
+		}
        
         var go = Instantiate(prefab) as GameObject;
         GamePanel panel = new GamePanel(go, name, this);
@@ -383,8 +389,7 @@ public class GamePage : BasePage
                         WWW www = null;
                         www = new WWW(pngURL);
                         // Other coroutines run while this waits. A second panel with the same URL
-                        // can miss the cache and load it again. Add below would then throw on the
-                        // duplicate key.
+                        // can miss the cache and load it again; the first texture cached stays.
                         yield return www;
                         if (www.isDone)
                         {
@@ -394,8 +399,13 @@ public class GamePage : BasePage
                             }
                             else
                             {
-                                tex.mainTexture = www.texture;
-                                texDic.Add(pngURL, www.texture);
+                                // Each read of www.texture makes a new texture: it is read once.
+                                Texture2D texture = www.texture;
+                                tex.mainTexture = texture;
+                                if (!texDic.ContainsKey(pngURL))
+                                {
+                                    texDic.Add(pngURL, texture);
+                                }
                             }
 
                         }
@@ -485,9 +495,9 @@ public class GamePage : BasePage
             panel_bundle = panel_name;
         }
 
-        // The panel is looked up by the short name. A new dialog, though, is created under the
-        // name from tab_Panel, so the two keys can differ for dotted names.
-        GamePanel panel = FindPanel(panel_name);
+        // The panel is looked up by the short name, then by the full one, under which a dialog
+        // of a dotted bundle name is created.
+        GamePanel panel = FindPanel(panel_name) ?? FindPanel(tab_Panel["panelName"] as string);
 
         if (panel != null)
         {
@@ -550,7 +560,7 @@ public class GamePage : BasePage
             panel_bundle = panel_name;
         }
 
-        GamePanel panel = FindPanel(panel_name);
+        GamePanel panel = FindPanel(panel_name) ?? FindPanel(pBundle.bundleName);
 
         if (panel != null)
         {
@@ -704,9 +714,9 @@ public class GamePage : BasePage
     public override void LoadAndSetTexture(UITexture tex, string path)
     {
 
-        // The old texture is destroyed even when it is one shared through texDic. Other UITextures
-        // that still use it lose it.
-        if (tex.mainTexture != null)
+        // The old texture is destroyed unless it is one shared through texDic, which other
+        // UITextures (and a later call for the same path) still use.
+        if (tex.mainTexture != null && !texDic.ContainsValue(tex.mainTexture as Texture2D))
         {
             // This destroy runs before any new texture is set. The UITexture shows nothing until
             // the coroutine finishes.
@@ -738,12 +748,13 @@ public class GamePage : BasePage
             }
             else
             {
-                tex.mainTexture = www.texture;
+                Texture2D texture = www.texture;
+                tex.mainTexture = texture;
                 // This check is needed because two loads of the same path can be in progress at
                 // the same time.
                 if (!texDic.ContainsKey(path))
                 {
-                    texDic.Add(path, www.texture);
+                    texDic.Add(path, texture);
                 }
             }
         }
@@ -821,12 +832,21 @@ public class GamePage : BasePage
                             string path = config["path"].ToString().Trim();
                             string textureName = config["textureName"].ToString().Trim();
 
-                            // Unlike CreateSurface, there is no guard here. A missing path throws.
-                            UITexture tex = gamePanel.transform.Find(path).GetComponent<UITexture>();
-                            if (tex != null)
+                            // A path missing from the panel is skipped, as CreateSurface skips it.
+                            Transform child = gamePanel.transform.Find(path);
+                            UITexture tex = child == null ? null : child.GetComponent<UITexture>();
+                            bool shared = false;
+                            // A texture (one shared through texDic) that a panel still in panelDic
+                            // shows is not destroyed here; the last panel to go destroys it.
+                            foreach (GamePanel kept in panelDic.Values)
                             {
-                                // Textures from texDic are destroyed here even if another panel
-                                // still shares them.
+                                foreach (UITexture keptTex in kept.gameObject.GetComponentsInChildren<UITexture>(true))
+                                {
+                                    shared = shared || (tex != null && keptTex.mainTexture == tex.mainTexture);
+                                }
+                            }
+                            if (tex != null && !shared)
+                            {
                                 UnityEngine.Object.Destroy(tex.mainTexture);
                             }
                            
@@ -877,7 +897,8 @@ public class GamePage : BasePage
                     string path = config["path"].ToString().Trim();
                     string textureName = config["textureName"].ToString().Trim();
 
-                    UITexture tex = panel.transform.Find(path).GetComponent<UITexture>();
+                    Transform child = panel.transform.Find(path);
+                    UITexture tex = child == null ? null : child.GetComponent<UITexture>();
                     if (tex != null)
                     {
                         UnityEngine.Object.Destroy(tex.mainTexture);
