@@ -54,6 +54,134 @@ public class PageTests : IDisposable
 
     static GamePage Page(string belong, string name) { return GamePageStackManager.Instance.FindChildInRoot(belong, name).GetComponent<GamePage>(); }
 
+    // Test pages of shipped bundles: SharePage's two panels take one texture file.
+    const string SharePage = @"local function dep2(name, belong, type, path) local a = System.Collections.ArrayList.New()
+          a:Add(name) a:Add(name) a:Add(belong) a:Add(type) a:Add(path) return a end
+        SharePage = { GetAssetDependencies = function() return dep2('Surface_Login', 'Host', 'bundle', 'bundle/host/Surface_Login'),
+            dep2('Surface_Hall', 'Hall', 'bundle', 'bundle/hall/Surface_Hall') end,
+          OnLoadPagePanelAssetBundleList = function() return 'Surface_Login', 'Surface_Hall' end,
+          OnLoadPagePanel = function() return 'Surface_Login', 'Surface_Hall' end,
+          GetUITextureConfig = function() return '{""Surface_Login"": [{""path"": ""Background"", ""textureName"": ""hall/Texture_HallBack.png""}], ' ..
+            '""Surface_Hall"": [{""path"": ""Background"", ""textureName"": ""hall/Texture_HallBack.png""}]}' end,
+          EnterPage = function(page) SharePage.page = page print('SharePage.EnterPage') end }
+        AtlasPage = { GetAssetDependencies = function() return dep2('Atlas_Other', 'Hall', 'Atlas', 'bundle/hall/Atlas_Hall'),
+            dep2('Atlas_Missing', 'Hall', 'Atlas', 'bundle/hall/Atlas_Missing'), dep2('Surface_Hall', 'Hall', 'bundle', 'bundle/hall/Surface_Hall') end,
+          OnLoadPagePanelAssetBundleList = function() return 'Surface_Hall' end, OnLoadPagePanel = function() return 'Surface_Hall' end,
+          EnterPage = function() print('AtlasPage.EnterPage') end }
+        SplashPage = { GetAssetDependencies = function() return dep2('Surface_MainLoadHost', 'Host', 'bundle', 'bundle/host/Surface_MainLoadHost') end,
+          OnLoadPagePanelAssetBundleList = function() return 'Surface_MainLoadHost' end, OnLoadPagePanel = function() return 'Surface_MainLoadHost' end,
+          EnterPage = function() print('SplashPage.EnterPage') end }";
+
+    static UITexture Background(GamePage page, string panel) { return page.FindPanelObj(panel).transform.Find("Background").GetComponent<UITexture>(); }
+
+    [Fact]
+    public void PanelsSharingATextureEnterKeepItWhileShownAndAShownPanelLetsThePageEnterAgain()
+    {
+        string url = "file://" + Util.DataPath + "texture/hall/Texture_HallBack.png";
+        Lua(SharePage + " GamePageStackManager.Instance:GoToPage('Hall', 'SharePage', false, 0)");
+        Run("SharePage.EnterPage");
+        GamePage share = Page("Hall", "SharePage");
+        UITexture login = Background(share, "Surface_Login"), hall = Background(share, "Surface_Hall");
+        foreach (UITexture tex in new[] { login, hall, hall }) share.LoadAndSetTexture(tex, url);
+        Lua("SharePage.page:toggleShow({ panelName = 'Surface_Hall' }, true)");
+        Engine.Step();
+        Assert.True(hall.mainTexture != null && hall.mainTexture == login.mainTexture);
+
+        // Back to the login page: SharePage's hidden panel goes, its shown one stays with the texture.
+        Lua("GamePageStackManager.Instance:GoToPage('Host', 'LoginPage', false, 2)");
+        Run("LoginPage.EnterPage", 2);
+        Assert.Equal(PageState.Destroy, share.pageState);
+        Assert.True(hall.mainTexture != null);
+        Lua("GamePageStackManager.Instance:GoToPage('Hall', 'SharePage', false, 2)");
+        Run("SharePage.EnterPage", 2);
+        Assert.Equal(PageState.InitEnd, share.pageState);
+        Assert.False(GamePageStackManager.Instance.isEnteringPage);
+    }
+
+    [Fact]
+    public void AGroupClearedAFrameBeforeAndAPageWithNoLuaTableDoNotThrow()
+    {
+        Lua(TestPages + "\n" + SharePage + " GamePageStackManager.Instance:GoToPage('Hall', 'HallPage', false, 0)");
+        Run("HallPage.EnterPage");
+        Lua("HallPage.page:ExitPage(1)");
+        Engine.Step();
+        Lua("GamePageStackManager.Instance:GoToPage('Hall', 'TwinPage', false, 0)");
+        Run("TwinPage.EnterPage");
+        Assert.NotNull(Page("Hall", "TwinPage").FindPanelObj("Surface_Hall"));
+
+        // A page with no Lua table: its dependency query answers null.
+        Lua("GamePageStackManager.Instance:GoToPage('Other', 'NoTablePage', false, 0)");
+        Assert.Equal(PageState.Check, Page("Other", "NoTablePage").pageState);
+    }
+
+
+    [Fact]
+    public void AtlasesWithoutTheirFileOrPrefabLetThePageEnterAndLoadingEndsAfterTheLastAtlas()
+    {
+        Lua("GamePageStackManager.Instance:GoToPage('Hall', 'HallPage', false, 0)");
+        GamePage hall = Page("Hall", "HallPage");
+        for (int i = 0; i < 40 && LoadingManager.Instance.progressDic.ContainsKey(hall); i++) { Engine.AddTime(0.2f); Engine.Step(); }
+        Assert.NotNull(GamePageStackManager.Instance.bundleContainer.GetBundleByName("Atlas_Hall").instantiate);
+        Run("HallPage.EnterPage");
+
+        Lua(SharePage + " GamePageStackManager.Instance:GoToPage('Hall', 'AtlasPage', false, 0)");
+        Run("AtlasPage.EnterPage");
+        Assert.Contains("Atlas_Missing.assetbundle", output.ToString());
+        Assert.Null(GamePageStackManager.Instance.bundleContainer.GetBundleByName("Atlas_Missing").bundle);
+        Assert.NotNull(Page("Hall", "AtlasPage").FindPanelObj("Surface_Hall"));
+    }
+
+    [Fact]
+    public void AStoppedLoaderLoadsNoMore()
+    {
+        Lua(SharePage + " GamePageStackManager.Instance:GoToPage('Hall', 'AtlasPage', false, 0)");
+        Engine.Step();
+        Page("Hall", "AtlasPage").downLoader.StopDownLoad();
+        for (int i = 0; i < 10; i++) { Engine.AddTime(0.2f); Engine.Step(); }
+        Assert.Equal(0, Count("AtlasPage.EnterPage"));
+        Assert.Null(GamePageStackManager.Instance.bundleContainer.GetBundleByName("Atlas_Other").bundle);
+    }
+
+    [Fact]
+    public void ABundleTheSplashLeftIsReleasedByThePageThatTookItUp()
+    {
+        Lua(SharePage + " GamePageStackManager.Instance:GoToPage('Host', 'LoginPage', false, 2)");
+        Run("LoginPage.EnterPage", 2);
+        Lua("GamePageStackManager.Instance:GoToPage('Host', 'SplashPage', false, 0)");
+        Run("SplashPage.EnterPage");
+        Assert.NotNull(GamePageStackManager.Instance.bundleContainer.GetBundleByName("Surface_MainLoadHost"));
+        Lua("GamePageStackManager.Instance:GoToPage('Hall', 'HallPage', false, 2)");
+        Run("HallPage.EnterPage");
+        Assert.Equal(PageState.Destroy, Page("Host", "SplashPage").pageState);
+        Assert.Null(GamePageStackManager.Instance.bundleContainer.GetBundleByName("Surface_MainLoadHost"));
+    }
+
+    [Fact]
+    public void ADialogOfADottedBundleNameHides()
+    {
+        // A copy of the content with a dialog bundle whose name has a dot.
+        string dir = Path.Combine(Path.GetTempPath(), "page-tests-" + Guid.NewGuid().ToString("N")), assets = Path.Combine(dir, "Assets");
+        foreach (string f in Directory.GetFiles(BootTests.Assets, "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(assets, Path.GetRelativePath(BootTests.Assets, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(f, to);
+        }
+        File.WriteAllText(Path.Combine(assets, "StreamingAssets/bundle/hall/Hall.Dialog.assetbundle"),
+            @"{ ""assets"": [ { ""type"": ""GameObject"", ""name"": ""Hall.Dialog"", ""layer"": 5 } ] }");
+        Engine.Reset();
+        Program.Setup(assets, Path.Combine(dir, "Persistent"), "LinuxPlayer", null, null);
+        Run("LoginPage.EnterPage", 2);
+        Lua("GamePageStackManager.Instance:GoToPage('Hall', 'HallPage', false, 0)");
+        Run("HallPage.EnterPage");
+        Lua(@"PageTestsDialog = { bundleName = 'Hall.Dialog', panelName = 'Hall.Dialog', belong = 'Hall', type = 'bundle', path = 'bundle/hall/Hall.Dialog' }
+              HallPage.page:toggleShow(PageTestsDialog, true)");
+        Run("PanelManager.Call HallPage Hall.Dialog Start");
+        Lua("HallPage.page:toggleShow(PageTestsDialog, false)");
+        Assert.Contains("PanelManager.Call HallPage Hall.Dialog OnHide", output.ToString());
+        Assert.False(Page("Hall", "HallPage").FindPanelObj("Hall.Dialog").activeSelf);
+    }
+
     [Fact]
     public void SecondPageWithDialogTextureAndSoundThenBackAndThereAgain()
     {
