@@ -272,11 +272,12 @@ public class GamePage : BasePage
             pageTextureConfigDictionary = Json.Deserialize(json_string) as Dictionary<string, object>;
         }
 
-        // With no panels the page stays in Initing and NotifyPageInitedComplete is never reached.
-        // It is left to whatever calls StartRun again.
+        // With no panels there is nothing to wait for: a page in Initing is complete at once. (When
+        // every bundle was already held, this runs before CheckLoadAssetDependencies sets Initing,
+        // and the page stays there.)
         if (surface_panel == null || surface_panel.Length == 0)
         {
-            this.pageState = PageState.Initing;
+            if (this.pageState == PageState.Initing) NotifyPageInitedComplete();
             return;
         }
 
