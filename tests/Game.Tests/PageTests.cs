@@ -54,7 +54,9 @@ public class PageTests : IDisposable
 
     static GamePage Page(string belong, string name) { return GamePageStackManager.Instance.FindChildInRoot(belong, name).GetComponent<GamePage>(); }
 
-    // Test pages of shipped bundles: SharePage's two panels take one texture file.
+    // More test pages of shipped bundles: SharePage's two panels take one texture file; AtlasPage's
+    // atlases lack their prefab (Atlas_Other) and their file (Atlas_Missing); SplashPage takes the
+    // splash page's panel bundle.
     const string SharePage = @"local function dep2(name, belong, type, path) local a = System.Collections.ArrayList.New()
           a:Add(name) a:Add(name) a:Add(belong) a:Add(type) a:Add(path) return a end
         SharePage = { GetAssetDependencies = function() return dep2('Surface_Login', 'Host', 'bundle', 'bundle/host/Surface_Login'),
@@ -101,8 +103,9 @@ public class PageTests : IDisposable
     [Fact]
     public void AGroupClearedAFrameBeforeAndAPageWithNoLuaTableDoNotThrow()
     {
-        Lua(TestPages + "\n" + SharePage + " GamePageStackManager.Instance:GoToPage('Hall', 'HallPage', false, 0)");
+        Lua(TestPages + " GamePageStackManager.Instance:GoToPage('Hall', 'HallPage', false, 0)");
         Run("HallPage.EnterPage");
+        // The Hall group's last page goes (Force): its root is cleared and goes a frame later.
         Lua("HallPage.page:ExitPage(1)");
         Engine.Step();
         Lua("GamePageStackManager.Instance:GoToPage('Hall', 'TwinPage', false, 0)");
@@ -113,7 +116,6 @@ public class PageTests : IDisposable
         Lua("GamePageStackManager.Instance:GoToPage('Other', 'NoTablePage', false, 0)");
         Assert.Equal(PageState.Check, Page("Other", "NoTablePage").pageState);
     }
-
 
     [Fact]
     public void AtlasesWithoutTheirFileOrPrefabLetThePageEnterAndLoadingEndsAfterTheLastAtlas()
