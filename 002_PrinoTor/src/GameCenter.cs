@@ -146,7 +146,7 @@ public class GameCenter : ISocketLisitner
     {
         if (hallConnection != null && hallConnection.SocketConnected())
         {
-            hallConnection.SendMessage(cmdSendPrototolID, byteBuffer, byteBuffer.Length);
+            hallConnection.SendMessage(cmdSendPrototolID, byteBuffer, length);
         }
     }
 

@@ -79,11 +79,15 @@ public class NetworkTests : IDisposable
         Assert.True(Until("notice OnHallConnected") && Until("notice OnRoomConnected"), output.ToString());
         Lua(@"local gc = GameCenter.GetInstance()
             gc:sendMessageToHall(1, 2, 'hall')
+            gc:sendMessageToHall(5, 'hall!!', 4)
             prinotor.net.HallProtocol.GetInstance():sendMessageToHall(70000, '\0\255')
             gc:sendMessageToRoom(3, 4, 'room', 4)
             prinotor.net.RoomProtocol.GetInstance():sendMessageToRoom(9, 'r')");
         foreach (string packet in new[] { "0 1 2 68616c6c", "0 70000 00ff", "1 3 4 726f6f6d", "1 9 72" })
             Assert.True(Until("ProxyManager.OnReceiveSocketRawData " + packet), output.ToString());
+        // A hall send with a length sends that many bytes of the buffer.
+        Assert.True(Until("ProxyManager.OnReceiveSocketRawData 0 5 "), output.ToString());
+        Assert.Contains("ProxyManager.OnReceiveSocketRawData 0 5 68616c6c", output.ToString().Split('\n').Select(l => l.Trim()));
         // NetworkDetecting pings the room host, again 8 s later.
         Assert.True(Until("Ping  IP :127.0.0.1"));
         Engine.AddTime(8.1f);
