@@ -21,7 +21,9 @@ public class LuaHttpMediator : MonoBehaviour , IGameHttp
 		if(isUrlRequesting(url))
 		{
 			box = requestDic[url];
+			requestDic.Remove(url);
 			box.OnResponse(resoult,err);
+			box.Dispose();
 		}
 		int length = formReqeustList.Count;
 		for (int i = 0; i < length; i++) {
