@@ -118,7 +118,7 @@ public class LuaServicesTests : IDisposable
         Frames(4, 0.5f);
         Assert.Contains("http\tget\t" + url + "text\thello\tnil", Log);
         Assert.Contains("http\ttexture\t" + url + "image.png\t (UnityEngine.Texture2D)\tnil", Log);
-        Assert.Contains("http\tform\t" + url + "form\t\tnil", Log);
+        Assert.Contains("http\tform\t" + url + "form\thello\tnil", Log);
         Assert.Contains("POST /form name=player", hits);
         Assert.Contains("message\tfrom lua", Log);
         Assert.Contains("message\tfrom C#", Log);
@@ -147,7 +147,7 @@ public class LuaServicesTests : IDisposable
             "LuaHttpMediator.AddFormRequest('" + url + "form', { name = 'player', score = 5 }, OnHttp, 'form', 3)");
         Assert.True(WaitFor("http\tget") && WaitFor("http\ttexture") && WaitFor("http\tform"), Log);
         Assert.Contains("http\tget\t1\t" + url + "text\thello\tnil", Log);
-        Assert.Contains("http\tform\t3\t" + url + "form\t\tnil", Log);
+        Assert.Contains("http\tform\t3\t" + url + "form\thello\tnil", Log);
         Assert.Contains(hits, h => h.StartsWith("POST /form") && h.Contains("name=player") && h.Contains("score=5"));
         Assert.Equal(3, ((Texture2D)Run("return Got.texture")[0]).width);
     }
@@ -177,6 +177,16 @@ public class LuaServicesTests : IDisposable
         GameHttp[] pool = GameObject.Find("GameHttpRequest").GetComponents<GameHttp>();
         for (DateTime until = DateTime.Now.AddSeconds(5); DateTime.Now < until && pool.Any(h => h.IsRequest); Thread.Sleep(2)) Engine.Step();
         Assert.DoesNotContain("\t6", Log);
+    }
+
+    [Fact]
+    public void ACallbackThatAsksForItsUrlAgainGetsTheNextAnswerToo()
+    {
+        string url = Serve();
+        Run("N = 0 function Again(url, result, err) N = N + 1 print('again', N, result) if N < 3 then LuaHttpMediator.AddRequest(url, Again) end end\n" +
+            "LuaHttpMediator.AddRequest('" + url + "text', Again)");
+        Assert.True(WaitFor("again\t3\thello"), Log);
+        Assert.Equal(3, hits.Count);
     }
 
     [Fact]
