@@ -27,7 +27,7 @@ namespace PrinoTor.Obnonex.LKPY
 
         private void OnDestroy()
         {
-            if (instance != null)
+            if (instance == this)
             {
                 instance = null;
             }

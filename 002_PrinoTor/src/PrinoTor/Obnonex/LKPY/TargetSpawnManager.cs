@@ -4,8 +4,8 @@ using UnityEngine;
 namespace PrinoTor.Obnonex.LKPY
 {
     /// <summary>
-    /// Pool of target objects. It registers its instance and clears it on destroy the same way as
-    /// the UI spawn manager.
+    /// Pool of target objects. It registers its first instance and clears it when that instance is
+    /// destroyed.
     /// </summary>
     public class TargetSpawnManager : PrinoTor.Obnonex.MJ.SpawnManager
     {
@@ -31,7 +31,7 @@ namespace PrinoTor.Obnonex.LKPY
 
         void OnDestroy()
         {
-            if (instance != null)
+            if (instance == this)
             {
                 instance = null;
             }
