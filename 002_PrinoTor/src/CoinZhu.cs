@@ -63,7 +63,6 @@ public class CoinZhu : MJUIWidget
             {
                 totalCoin = 200;
             }
-            StartCoroutine(CreateCoin());
        
 
         // Spreads building over about 0.8 s, at most 0.1 s per piece; 12 pieces give 0.0667 s
@@ -74,6 +73,7 @@ public class CoinZhu : MJUIWidget
         {
             createDuration = 0.1f;
         }
+        StartCoroutine(CreateCoin());
     }
 
 
@@ -109,7 +109,7 @@ public class CoinZhu : MJUIWidget
             coinMunberLabel.Text = prinotor.lib.utils.StringHelper.FormatIntegerScore(catchNumber);
             coinMunberLabel.transform.localPosition = new Vector3(0, positionY, 0);
             coinMunberLabel.IsDispaly = true;
-            StartCoroutine(CatchFishCionInPoolMove());
+            StartCoroutine("CatchFishCionInPoolMove");
         }
     }
 
@@ -132,11 +132,11 @@ public class CoinZhu : MJUIWidget
 
             if (newV3.x > 36)
             {
-                StartCoroutine(CatchFishCionInPool());
+                StartCoroutine("CatchFishCionInPool");
             }
             else
             {              
-                StartCoroutine(CatchFishCionInPoolMove());
+                StartCoroutine("CatchFishCionInPoolMove");
             }
         }
         else
@@ -145,11 +145,11 @@ public class CoinZhu : MJUIWidget
             TweenPosition.Begin(gameObject, duration, newV3).method = UITweener.Method.Linear;
             if (newV3.x > 36)
             {
-                StartCoroutine(CatchFishCionInPool());
+                StartCoroutine("CatchFishCionInPool");
             }
             else
             {
-                StartCoroutine(CatchFishCionInPoolMove());
+                StartCoroutine("CatchFishCionInPoolMove");
             }
         }
 
@@ -164,10 +164,10 @@ public class CoinZhu : MJUIWidget
     public void ClearCoin()
     {
         //取消金币堆往水缸位置移动
-        StopCoroutine(CatchFishCionInPoolMove());
+        StopCoroutine("CatchFishCionInPoolMove");
 
         //取消金币堆进入水缸
-        StopCoroutine(CatchFishCionInPool());
+        StopCoroutine("CatchFishCionInPool");
 
         IsDispaly = false;
         if (coinList.Count > 0)

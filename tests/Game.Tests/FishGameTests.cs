@@ -192,4 +192,40 @@ public class FishGameTests : IDisposable
         Assert.Equal(new[] { "100", "100", "100", "210" }, Fixed(3));
         Assert.Equal(3, g.coinZhuUnUseList.Count);
     }
+
+    [Fact]
+    public void AStackClearedOnItsWayAndShownAgainWaitsAtItsSlotBeforeItReports()
+    {
+        CoinZhuGroup g = Find<CoinZhuGroup>("CoinZhuGroup1");
+        g.OnStart();
+        CoinZhu first = g.coinZhuUnUseList[0];
+        for (int i = 0; i < 3; i++) g.ShowCoinZhu(30, 10);
+        for (int i = 0; i < 20 && !first.coinMunberLabel.IsDispaly; i++) Frames(1);
+        // The first stack is built and waits 0.6 s at its slot; the group is cleared and shown again at once.
+        Lua("local g = GO.Find('Surface_Fish/CoinZhuGroup1'):GetComponent('CoinZhuGroup') g:ClearCoinZhu() g:ShowCoinZhu(20, 10)");
+        float shown = -1;
+        for (int i = 0; i < 20 && !Log.Contains("Playing_FixCatchTargetScore 1 20"); i++)
+        {
+            Frames(1);
+            if (shown < 0 && first.coinMunberLabel.IsDispaly) shown = Time.time;
+        }
+        Assert.True(shown > 0 && Time.time - shown > 0.5f, shown + " " + Time.time);
+        Frames(5);
+        Assert.Equal(new[] { "20" }, Fixed(1));
+        Assert.Equal(3, g.coinZhuUnUseList.Distinct().Count());
+    }
+
+    [Fact]
+    public void DestroyingASecondSpawnManagerLeavesTheFirstRegistered()
+    {
+        GameObject extra = new GameObject("ExtraSpawnManagers");
+        extra.AddComponent<TargetSpawnManager>();
+        extra.AddComponent<LYPYGameSpawnManager>();
+        Frames(1);
+        UnityEngine.Object.Destroy(extra);
+        Frames(1);
+        object[] r = Lua("return K.TargetSpawnManager.OnSpwan('Target'), K.LYPYGameSpawnManager.OnSpwanCoin()");
+        Assert.NotNull(r[0]);
+        Assert.NotNull(r[1]);
+    }
 }
