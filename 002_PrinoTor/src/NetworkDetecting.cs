@@ -18,8 +18,11 @@ public class NetworkDetecting : MJBehaviour
     public void Detecte()
     {
         Init();
-        isDetecting = true;
-        StartCoroutine(PingDomain());
+        if (!isDetecting)
+        {
+            isDetecting = true;
+            StartCoroutine(PingDomain());
+        }
     }
     public void Detecte(String pingIP)
     {
