@@ -221,11 +221,13 @@ public class FishGameTests : IDisposable
         GameObject extra = new GameObject("ExtraSpawnManagers");
         extra.AddComponent<TargetSpawnManager>();
         extra.AddComponent<LYPYGameSpawnManager>();
+        extra.AddComponent<LYPYGameUISpawnManager>();
         Frames(1);
         UnityEngine.Object.Destroy(extra);
         Frames(1);
-        object[] r = Lua("return K.TargetSpawnManager.OnSpwan('Target'), K.LYPYGameSpawnManager.OnSpwanCoin()");
+        object[] r = Lua("return K.TargetSpawnManager.OnSpwan('Target'), K.LYPYGameSpawnManager.OnSpwanCoin(), K.LYPYGameUISpawnManager.OnSpwanScore()");
         Assert.NotNull(r[0]);
         Assert.NotNull(r[1]);
+        Assert.NotNull(r[2]);
     }
 }

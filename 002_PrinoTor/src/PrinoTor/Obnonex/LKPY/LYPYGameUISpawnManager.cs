@@ -37,12 +37,12 @@ namespace PrinoTor.Obnonex.LKPY
         }
 
         /// <summary>
-        /// Empties the shared slot. Static helpers then see a null Instance until another instance
-        /// registers.
+        /// Empties the shared slot when this is the registered instance. Static helpers then see a
+        /// null Instance until another instance registers.
         /// </summary>
         void OnDestroy()
         {
-            if (instance != null)
+            if (instance == this)
             {
                 instance = null;
             }
