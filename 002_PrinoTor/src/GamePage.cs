@@ -336,11 +336,11 @@ public class GamePage : BasePage
 
 		// A missing prefab exits without raising createpanelSuccess, so the page does not reach
 		// InitEnd through this path. A panel already present (one kept shown through an
-		// UnLoadMode.All exit) counts as created.
+		// UnLoadMode.All exit) counts as created, as a new one does, during the page's init only.
 		if (prefab == null) yield break;
 		if (FindPanel(name) != null)
 		{
-			if (++createpanelSuccess == createPanelCount && this.pageState == PageState.Initing) NotifyPageInitedComplete();
+			if (isInInitPhrase && ++createpanelSuccess == createPanelCount && this.pageState == PageState.Initing) NotifyPageInitedComplete();
 			yield break;
 		}
        
