@@ -1,5 +1,5 @@
 // Stand-in for the game's hall and room servers, on loopback. It speaks NetSocket's framing
-// (002_PrinoTor/src/PrinoTor/net/NetSocket.cs: a big-endian uint32 length, then that many bytes)
+// (src/PrinoTor/net/NetSocket.cs: a big-endian uint32 length, then that many bytes)
 // and sends each packet back to its sender, unchanged.
 using System;
 using System.Collections.Generic;
