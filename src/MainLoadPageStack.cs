@@ -44,11 +44,11 @@ public class MainLoadPageStack : GamePage
     private GameObject MianPanel = null;
 
     // 缩放比例
-    private float widthScale = Screen.width / 1136f;
+    private float widthScale = Screen.width / UIScreen.BASE_SCREEN_WIDTH;
     /// <summary>
     /// Design resolution is 1136x640; both ratios are taken once, when the component is created.
     /// </summary>
-    private float heightScale = Screen.height / 640f;
+    private float heightScale = Screen.height / UIScreen.BASE_SCREEN_HEIGHT;
 
     public override void StartRun()
     {
