@@ -46,8 +46,7 @@ public class InstallGame : SingletonMono<InstallGame>
         if (File.Exists(lastfile))
         {
             var result = ioo.gameManager.uluaMgr.CallLuaFunction("FlistManager.GetInstallFlist", new object[] { flistName, dataPath });
-            double key = (double)result[5];
-            int newVer = (int)key;
+            int newVer = (int)(double)result[5];
             Const.verDic[flistName] = newVer;
             loader = new ResourceLoader(flistName, newVer.ToString(), false);
             loader.AddLoadInfo(result);
