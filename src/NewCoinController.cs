@@ -49,8 +49,7 @@ public class NewCoinController : MonoBehaviour
     {
         // The clip name must match the imported clip; at speed 1.6 the clip plays about 1.6 times
         // faster than authored.
-        AnimationState animation1 = this.coinAnimation["Take 001"];
-        animation1.speed = 1.6f;
+        this.coinAnimation["Take 001"].speed = 1.6f;
         this.coinAnimation.Play("Take 001");
         StartCoroutine(CoinMoveAnimation(endPosition, dealy));
     }

@@ -29,8 +29,7 @@ public class PresentController : MonoBehaviour
     /// <param name="endPosition"></param>
     public void MoveToCoinEndPosition(Vector3 endPosition, int dealy = 0)
     {
-        AnimationState animation1 = this.coinAnimation["Take 001"];
-        animation1.speed = 1.6f;
+        this.coinAnimation["Take 001"].speed = 1.6f;
         this.coinAnimation.Play("Take 001");
         StartCoroutine(CoinMoveAnimation(endPosition, dealy));
     }
