@@ -27,7 +27,7 @@ public class PathTest : MonoBehaviour
 		target.localScale = Vector3.one * 1f;
 
         // Curved path through every node, with ease taken from config.
-        Tween t = target.DOLocalPath(path.nodes.ToArray(), config.duration, global::DG.Tweening.PathType.CatmullRom, PathMode.Ignore, 10, null).SetLookAt(-1f, new Vector3?(), null).SetEase<global::DG.Tweening.Core.TweenerCore<Vector3, global::DG.Tweening.Plugins.Core.PathCore.Path, global::DG.Tweening.Plugins.Options.PathOptions>>(config.easeType);
+        target.DOLocalPath(path.nodes.ToArray(), config.duration, PathType.CatmullRom, PathMode.Ignore, 10, null).SetLookAt(-1f, null, null).SetEase(config.easeType);
 	}
     void OnGUI()
     {
