@@ -89,8 +89,8 @@ public class AnimationSprite : MonoBehaviour
         }
         // Column is index % columns and row is 1-based, so with a 3x2 grid index 4 gives offset
         // (0.333, 0), counting rows down from the texture top.
-        int intfy = index % columnXSize;
-        int intfz = (index + columnXSize) / columnXSize;
+        int column = index % columnXSize;
+        int row = (index + columnXSize) / columnXSize;
         Vector2 size;
         Vector2 startPosition;
         if (direction)
@@ -98,18 +98,18 @@ public class AnimationSprite : MonoBehaviour
             if (lineMode)
             {
                 size = new Vector2(frameRateX, frameRateY);//宽高
-                startPosition = new Vector2(intfy * frameRateX, frameRateY * intfz);
+                startPosition = new Vector2(column * frameRateX, frameRateY * row);
             }
             else
             {
                 size = new Vector2(frameRateX, frameRateY);//宽高
-                startPosition = new Vector2(intfy * frameRateX, 1 - frameRateY * intfz);
+                startPosition = new Vector2(column * frameRateX, 1 - frameRateY * row);
             }
         }
         else
         {
             size = new Vector2(frameRateX, frameRateY);//宽高
-            startPosition = new Vector2(intfy * frameRateX, 1 - frameRateY * intfz);
+            startPosition = new Vector2(column * frameRateX, 1 - frameRateY * row);
         }
 
 
