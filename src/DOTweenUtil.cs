@@ -20,9 +20,9 @@ public class DOTweenUtil
     /// </summary>
     static List<Vector3> pathList = new List<Vector3>();
 
-    public static void Init(bool b1, bool b2)
+    public static void Init(bool recycleAllByDefault, bool useSafeMode)
     {
-        DOTween.Init(b1, b2, LogBehaviour.ErrorsOnly);
+        DOTween.Init(recycleAllByDefault, useSafeMode, LogBehaviour.ErrorsOnly);
     }
     public static Tween GetTween(Transform transform)
     {
