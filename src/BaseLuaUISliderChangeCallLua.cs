@@ -55,8 +55,8 @@ public class BaseLuaUISliderChangeCallLua : MonoBehaviour {
     protected void OnToggleValueChange()
     {
         bool value = Toggletarget.value;
-        string toggcheckvalue = LuaCallBackPanelName + ".OnToggleValueChange";
-        uluaMgr.CallLuaFunction(toggcheckvalue, Toggletarget, value);
+        string togglechangefuncname = LuaCallBackPanelName + ".OnToggleValueChange";
+        uluaMgr.CallLuaFunction(togglechangefuncname, Toggletarget, value);
     }
 
 }
