@@ -61,13 +61,13 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
         host = uluaMgr.CallLuaFunction("FlistManager.GetVersion", new object[] { "hostflist", Util.DataPath });
         double ver = (double)host[0];
         GameDebug.LogError("Host Ver....." + ver,"Normal");
-        int co = (int)ver;
+        int intVer = (int)ver;
         if (!Const.verDic.ContainsKey("hostflist"))
         {
-            Const.verDic.Add("hostflist", co);
+            Const.verDic.Add("hostflist", intVer);
         }
 
-        string data = "{\"hostflist\":" + co + "}";
+        string data = "{\"hostflist\":" + intVer + "}";
         data = System.Net.HttpUtility.UrlEncode(data);
         StringBuilder Builder = new StringBuilder(Const.WebUrl).Append("appid=").Append(Const.AppID).Append("&");
         Builder.Append("os=").Append(os).Append("&");
@@ -120,13 +120,13 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
                 {
                     ver = (double)child[0];
                     GameDebug.LogError(Const.flists[i] + " ver....." + ver,"Normal");
-                    co = (int)ver;
+                    intVer = (int)ver;
                     if (!Const.verDic.ContainsKey(Const.flists[i]))
                     {
-                        Const.verDic.Add(Const.flists[i], co);
+                        Const.verDic.Add(Const.flists[i], intVer);
                     }
 
-                    data = "{\"" + Const.flists[i] + "\":" + co + "}";
+                    data = "{\"" + Const.flists[i] + "\":" + intVer + "}";
                     data = System.Net.HttpUtility.UrlEncode(data);
                     StringBuilder Builder2 = new StringBuilder(Const.WebUrl).Append("appid=").Append(Const.AppID).Append("&");
                     Builder2.Append("os=").Append(os).Append("&");
