@@ -57,7 +57,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
         }
         //渠道
         string sourceValue = CrossPlatformInterface.Instance.CrossPlatFormInstance.OnAchivePlatformSource();
-        string sourceValue_t = PlayerPrefs.GetString("ResourceType", "Release");
+        string resourceType = PlayerPrefs.GetString("ResourceType", "Release");
         host = uluaMgr.CallLuaFunction("FlistManager.GetVersion", new object[] { "hostflist", Util.DataPath });
         double ver = (double)host[0];
         GameDebug.LogError("Host Ver....." + ver,"Normal");
@@ -71,7 +71,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
         data = System.Net.HttpUtility.UrlEncode(data);
         StringBuilder Builder = new StringBuilder(Const.WebUrl).Append("appid=").Append(Const.AppID).Append("&");
         Builder.Append("os=").Append(os).Append("&");
-        if (sourceValue_t.Equals("Test"))
+        if (resourceType.Equals("Test"))
         {
             Builder.Append("source=").Append("test").Append("&");
         }
@@ -130,7 +130,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
                     data = System.Net.HttpUtility.UrlEncode(data);
                     StringBuilder Builder2 = new StringBuilder(Const.WebUrl).Append("appid=").Append(Const.AppID).Append("&");
                     Builder2.Append("os=").Append(os).Append("&");
-                    if (sourceValue_t.Equals("Test"))
+                    if (resourceType.Equals("Test"))
                     {
                         Builder2.Append("source=").Append("test").Append("&");
                     }
@@ -172,7 +172,7 @@ public class CheckUpdate : SingletonMono<CheckUpdate> {
                     data = System.Net.HttpUtility.UrlEncode(data);
                     StringBuilder Builder2 = new StringBuilder(Const.WebUrl).Append("appid=").Append(Const.AppID).Append("&");
                     Builder2.Append("os=").Append(os).Append("&");
-                    if (sourceValue_t.Equals("Test"))
+                    if (resourceType.Equals("Test"))
                     {
                         Builder2.Append("source=").Append("test").Append("&");
                     }
