@@ -797,7 +797,7 @@ public class GamePage : BasePage
 
         if (numPanels > 0)
         {
-            bool valInTstruct = true;
+            bool shouldRemove = true;
             // Keys are copied first because panelDic is changed while this loops.
             List<string> panelKeyList = new List<string>();
 
@@ -811,13 +811,13 @@ public class GamePage : BasePage
 
                 // Force and Yield remove every panel. Other modes remove only panels that are
                 // currently hidden.
-                valInTstruct = mode == UnLoadMode.Force || mode == UnLoadMode.Yield;
-                if (!valInTstruct)
+                shouldRemove = mode == UnLoadMode.Force || mode == UnLoadMode.Yield;
+                if (!shouldRemove)
                 {
-                    valInTstruct = !gamePanel.gameObject.activeSelf;
+                    shouldRemove = !gamePanel.gameObject.activeSelf;
                 }
 
-                if (valInTstruct)
+                if (shouldRemove)
                 {
                     panelDic.Remove(gamePanel.name);
                     // The assetDic key must be the panel name. A panel without an entry throws
