@@ -107,9 +107,9 @@ public class GameObjectEventNotify : MonoBehaviour {
 		}
 		// If no iTween is active and enabled, the loop ends on the last component and returns it,
 		// not null.
-		int cursor = itweens.Length;
+		int count = itweens.Length;
 		iTween result = null;
-		for (int i = 0; i < cursor; i++) {
+		for (int i = 0; i < count; i++) {
 			result = itweens[i];
 			if (result.isActiveAndEnabled) {
 				break;
