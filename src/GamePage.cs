@@ -707,9 +707,7 @@ public class GamePage : BasePage
 
         assetList.Add(gamBundle.bundleName);
         // The clip is loaded from an asset named the same as the bundle.
-        AudioClip instantiate = gamBundle.bundle.Load(gamBundle.bundleName, typeof(AudioClip)) as AudioClip;
-       
-		return instantiate;
+        return gamBundle.bundle.Load(gamBundle.bundleName, typeof(AudioClip)) as AudioClip;
     }
 
     public override void LoadAndSetTexture(UITexture tex, string path)
@@ -736,9 +734,8 @@ public class GamePage : BasePage
 
     private IEnumerator StartLoadAndSetTexture(UITexture tex, string path)
     {
-        string pngURL = path;
         WWW www = null;
-        www = new WWW(pngURL);
+        www = new WWW(path);
         yield return www;
 
         if (www.isDone)
