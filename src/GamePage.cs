@@ -131,7 +131,7 @@ public class GamePage : BasePage
     }
     public override void CreateDownLoader()
     {
-        downLoader  = gameObject.AddComponent<DownLoader>() as DownLoader;
+        downLoader  = gameObject.AddComponent<DownLoader>();
         downLoader.curpage = this;
         downLoader.LoadComplete += LoadComplete ;
     }
