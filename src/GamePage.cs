@@ -131,7 +131,7 @@ public class GamePage : BasePage
     }
     public override void CreateDownLoader()
     {
-        downLoader  = gameObject.AddComponent<DownLoader>() as DownLoader;
+        downLoader  = gameObject.AddComponent<DownLoader>();
         downLoader.curpage = this;
         downLoader.LoadComplete += LoadComplete ;
     }
@@ -707,9 +707,7 @@ public class GamePage : BasePage
 
         assetList.Add(gamBundle.bundleName);
         // The clip is loaded from an asset named the same as the bundle.
-        AudioClip instantiate = gamBundle.bundle.Load(gamBundle.bundleName, typeof(AudioClip)) as AudioClip;
-       
-		return instantiate;
+        return gamBundle.bundle.Load(gamBundle.bundleName, typeof(AudioClip)) as AudioClip;
     }
 
     public override void LoadAndSetTexture(UITexture tex, string path)
@@ -736,9 +734,8 @@ public class GamePage : BasePage
 
     private IEnumerator StartLoadAndSetTexture(UITexture tex, string path)
     {
-        string pngURL = path;
         WWW www = null;
-        www = new WWW(pngURL);
+        www = new WWW(path);
         yield return www;
 
         if (www.isDone)
@@ -797,7 +794,7 @@ public class GamePage : BasePage
 
         if (numPanels > 0)
         {
-            bool valInTstruct = true;
+            bool shouldRemove = true;
             // Keys are copied first because panelDic is changed while this loops.
             List<string> panelKeyList = new List<string>();
 
@@ -811,13 +808,13 @@ public class GamePage : BasePage
 
                 // Force and Yield remove every panel. Other modes remove only panels that are
                 // currently hidden.
-                valInTstruct = mode == UnLoadMode.Force || mode == UnLoadMode.Yield;
-                if (!valInTstruct)
+                shouldRemove = mode == UnLoadMode.Force || mode == UnLoadMode.Yield;
+                if (!shouldRemove)
                 {
-                    valInTstruct = !gamePanel.gameObject.activeSelf;
+                    shouldRemove = !gamePanel.gameObject.activeSelf;
                 }
 
-                if (valInTstruct)
+                if (shouldRemove)
                 {
                     panelDic.Remove(gamePanel.name);
                     // The assetDic key must be the panel name. A panel without an entry throws
