@@ -218,10 +218,10 @@ public class GameDebugWrap
 	static int Log(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		// The tag may be any Lua value; only the message is read as a string.
-		object key = LuaScriptMgr.GetVarObject(L, 1);
-		string value = LuaScriptMgr.GetLuaString(L, 2);
-		GameDebug.Log(key, value);
+		// The message may be any Lua value; only the tag is read as a string.
+		object message = LuaScriptMgr.GetVarObject(L, 1);
+		string filter = LuaScriptMgr.GetLuaString(L, 2);
+		GameDebug.Log(message, filter);
 		return 0;
 	}
 
@@ -229,9 +229,9 @@ public class GameDebugWrap
 	static int LogWarning(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		object key = LuaScriptMgr.GetVarObject(L, 1);
-		string value = LuaScriptMgr.GetLuaString(L, 2);
-		GameDebug.LogWarning(key, value);
+		object message = LuaScriptMgr.GetVarObject(L, 1);
+		string filter = LuaScriptMgr.GetLuaString(L, 2);
+		GameDebug.LogWarning(message, filter);
 		return 0;
 	}
 
@@ -239,9 +239,9 @@ public class GameDebugWrap
 	static int LogError(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		object key = LuaScriptMgr.GetVarObject(L, 1);
-		string value = LuaScriptMgr.GetLuaString(L, 2);
-		GameDebug.LogError(key, value);
+		object message = LuaScriptMgr.GetVarObject(L, 1);
+		string filter = LuaScriptMgr.GetLuaString(L, 2);
+		GameDebug.LogError(message, filter);
 		return 0;
 	}
 
