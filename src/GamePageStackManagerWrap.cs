@@ -328,22 +328,22 @@ public class GamePageStackManagerWrap
 		if (num == 4)
 		{
 			GamePageStackManager unityObject = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
-			LuaTable luaTable = LuaScriptMgr.GetLuaTable(L, 2);
-			bool boolean = LuaScriptMgr.GetBoolean(L, 3);
+			LuaTable pageInfo = LuaScriptMgr.GetLuaTable(L, 2);
+			bool showLoadingWait = LuaScriptMgr.GetBoolean(L, 3);
 			// Lua numbers arrive as double, and the int cast truncates toward zero, so 2.9 becomes
 			// 2 and -1.5 becomes -1.
-			int number = (int)LuaScriptMgr.GetNumber(L, 4);
-			unityObject.GoToPage(luaTable, boolean, number);
+			int destroyLatestPageMode = (int)LuaScriptMgr.GetNumber(L, 4);
+			unityObject.GoToPage(pageInfo, showLoadingWait, destroyLatestPageMode);
 			result = 0;
 		}
 		else if (num == 5)
 		{
-			GamePageStackManager unityObject2 = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
-			string luaString = LuaScriptMgr.GetLuaString(L, 2);
-			string luaString2 = LuaScriptMgr.GetLuaString(L, 3);
-			bool boolean2 = LuaScriptMgr.GetBoolean(L, 4);
-			int number2 = (int)LuaScriptMgr.GetNumber(L, 5);
-			unityObject2.GoToPage(luaString, luaString2, boolean2, number2);
+			GamePageStackManager unityObject = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
+			string belong = LuaScriptMgr.GetLuaString(L, 2);
+			string pageName = LuaScriptMgr.GetLuaString(L, 3);
+			bool showLoadingWait = LuaScriptMgr.GetBoolean(L, 4);
+			int destroyLatestPageMode = (int)LuaScriptMgr.GetNumber(L, 5);
+			unityObject.GoToPage(belong, pageName, showLoadingWait, destroyLatestPageMode);
 			result = 0;
 		}
 		else
@@ -358,8 +358,8 @@ public class GamePageStackManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		GamePageStackManager unityObject = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
-		GamePage unityObject2 = LuaScriptMgr.GetUnityObject<GamePage>(L, 2);
-		unityObject.EnterPage(unityObject2);
+		GamePage page = LuaScriptMgr.GetUnityObject<GamePage>(L, 2);
+		unityObject.EnterPage(page);
 		return 0;
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -367,9 +367,9 @@ public class GamePageStackManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		GamePageStackManager unityObject = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 3);
-		Transform transform = unityObject.FindChildInRoot(luaString, luaString2);
+		string belong = LuaScriptMgr.GetLuaString(L, 2);
+		string pageName = LuaScriptMgr.GetLuaString(L, 3);
+		Transform transform = unityObject.FindChildInRoot(belong, pageName);
 		// Whatever the manager returns is pushed as is, including a null Transform.
 		LuaScriptMgr.Push(L, transform);
 		return 1;
@@ -379,8 +379,8 @@ public class GamePageStackManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		GamePageStackManager unityObject = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		Transform transform = unityObject.GetRootTrans(luaString);
+		string belong = LuaScriptMgr.GetLuaString(L, 2);
+		Transform transform = unityObject.GetRootTrans(belong);
 		LuaScriptMgr.Push(L, transform);
 		return 1;
 	}
@@ -391,9 +391,9 @@ public class GamePageStackManagerWrap
 		// FindChildInRoot's arguments.
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		GamePageStackManager unityObject = LuaScriptMgr.GetUnityObject<GamePageStackManager>(L, 1);
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 3);
-		unityObject.ClearRootTrans(luaString, luaString2);
+		string belong = LuaScriptMgr.GetLuaString(L, 2);
+		string pageName = LuaScriptMgr.GetLuaString(L, 3);
+		unityObject.ClearRootTrans(belong, pageName);
 		return 0;
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
