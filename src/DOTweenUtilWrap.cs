@@ -454,9 +454,9 @@ public class DOTweenUtilWrap
 		DG.Tweening.Sequence seq = LuaScriptMgr.GetNetObject<DG.Tweening.Sequence>(L, 1);
 		// Unlike the int arguments elsewhere, this position is kept as a float, so fractional
 		// values such as 0.5 are passed through unchanged.
-		float index = (float)LuaScriptMgr.GetNumber(L, 2);
+		float atPosition = (float)LuaScriptMgr.GetNumber(L, 2);
 		DG.Tweening.Tween animation = LuaScriptMgr.GetNetObject<DG.Tweening.Tween>(L, 3);
-		DOTweenUtil.Insert(seq, index, animation);
+		DOTweenUtil.Insert(seq, atPosition, animation);
 		return 0;
 	}
 
@@ -466,9 +466,9 @@ public class DOTweenUtilWrap
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		DG.Tweening.Sequence seq = LuaScriptMgr.GetNetObject<DG.Tweening.Sequence>(L, 1);
 		// The time position comes before the callback here, matching the argument order of Insert.
-		float index = (float)LuaScriptMgr.GetNumber(L, 2);
+		float atPosition = (float)LuaScriptMgr.GetNumber(L, 2);
 		LuaFunction callback = LuaScriptMgr.GetLuaFunction(L, 3);
-		DOTweenUtil.InsertCallback(seq, index, callback);
+		DOTweenUtil.InsertCallback(seq, atPosition, callback);
 		return 0;
 	}
 
