@@ -132,7 +132,7 @@ namespace prinotor.net
         {
             if (buffer != null)
             {
-                byte[] bytes = (byte[])buffer.buffer;
+                byte[] bytes = buffer.buffer;
                 GameCenter.GetInstance().sendMessageToHall(CmdID, bytes, bytes.Length);
             }
             else {
