@@ -108,8 +108,7 @@ namespace prinotor.net
             });
 
 
-            bool isClearWindow = true;
-            return isClearWindow;
+            return true;
         }
 
 
