@@ -52,11 +52,11 @@ namespace PrinoTor.Obnonex.LKPY
         public static GameObject OnSpwanCoin()
         {
 
-            GameObject effBulletNet = Instance.Fetch("CoinContainer");
-            if (effBulletNet != null)
+            GameObject coin = Instance.Fetch("CoinContainer");
+            if (coin != null)
             {
-                effBulletNet.transform.localScale = new Vector3(1f, 1f, 1f);
-                return effBulletNet;
+                coin.transform.localScale = new Vector3(1f, 1f, 1f);
+                return coin;
             }
             else
             {
@@ -68,11 +68,11 @@ namespace PrinoTor.Obnonex.LKPY
         public static GameObject OnSpwanPresent()
         {
 
-            GameObject effBulletNet = Instance.Fetch("PresentContainer");
-            if (effBulletNet != null)
+            GameObject present = Instance.Fetch("PresentContainer");
+            if (present != null)
             {
-                effBulletNet.transform.localScale = new Vector3(1f, 1f, 1f);
-                return effBulletNet;
+                present.transform.localScale = new Vector3(1f, 1f, 1f);
+                return present;
             }
             else
             {
