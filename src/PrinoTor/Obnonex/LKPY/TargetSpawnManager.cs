@@ -39,8 +39,7 @@ namespace PrinoTor.Obnonex.LKPY
 
         public static GameObject OnSpwan(string name)
         {
-            string containerName = name;
-            GameObject loChildNode = TargetSpawnManager.Instance.Fetch(containerName);
+            GameObject loChildNode = TargetSpawnManager.Instance.Fetch(name);
             if (loChildNode != null)
             {
                 // Removes any iTween left on a reused object so an earlier tween does not keep
