@@ -49,11 +49,11 @@ public class ResourceUpdateManager : SingletonMono<ResourceUpdateManager> {
 			
 			List<string> list =  urlDic[key];
 			string flistLocalPath = dataPath + "Last" + key + ".txt";
-			ResourceLoader loader = new ResourceLoader(key,(string)list[0],true);
+			ResourceLoader loader = new ResourceLoader(key,list[0],true);
 			loaderList.Add(loader);
 			if(File.Exists(flistLocalPath))
 			{	
-				var result = uluacriptMgr.CallLuaFunction("FlistManager.GetNewFlist",new object[]{key,(string)list[0],dataPath});
+				var result = uluacriptMgr.CallLuaFunction("FlistManager.GetNewFlist",new object[]{key,list[0],dataPath});
 				bool isNew = (bool)result[0];
 				if(isNew)
 				{
@@ -62,12 +62,12 @@ public class ResourceUpdateManager : SingletonMono<ResourceUpdateManager> {
 				}
 				else
 				{
-					StartCoroutine(loader.DownLastFlist((string)list[1]));
+					StartCoroutine(loader.DownLastFlist(list[1]));
 				}
 			}
 			else
 			{
-				StartCoroutine(loader.DownLastFlist((string)list[1]));
+				StartCoroutine(loader.DownLastFlist(list[1]));
 			}
 		}
 	}
