@@ -299,19 +299,19 @@ public class ResourceLoader {
 		}
 	}
 
-	string GetNewAddress(string str1,string str2)
+	string GetNewAddress(string url,string host)
 	{
-		string [] newStr = str1.Split('/');
-		newStr [2] = str2;
+		string [] parts = url.Split('/');
+		parts [2] = host;
 		string result = string.Empty;
-		for (int i = 0; i < newStr.Length; i++) {
-			if(i < newStr.Length -1)
+		for (int i = 0; i < parts.Length; i++) {
+			if(i < parts.Length -1)
 			{		
-				result = result + newStr[i]+"/";
+				result = result + parts[i]+"/";
 			}
 			else
 			{
-				result = result + newStr[i];
+				result = result + parts[i];
 			}
 		}
 		return result;
