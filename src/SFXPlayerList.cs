@@ -26,12 +26,12 @@ public class SFXPlayerList {
         }
         
         SFXPlayer sfx = null;
-        SFXPlayer sfx2 = null;
+        SFXPlayer idle = null;
         playingCount = 0;
         for (int i = 0; i < len; i++) {
             sfx = list[i];
             if (!sfx.IsPlaying) {
-                sfx2 = sfx;
+                idle = sfx;
             }
             else {
                 playingCount++;
@@ -41,7 +41,7 @@ public class SFXPlayerList {
         if (playingCount >= maxPlayingCount) {
             return null;
         }
-        return sfx2;
+        return idle;
     }
 
     public void Dispose()
