@@ -31,11 +31,11 @@ public class ShaderMark : MonoBehaviour {
 		Vector4 result=new Vector4(0,0,0,0);
 		float res0,res1;
 		float res2,res3;
-		res0=(float)startPoint.x/(float)Screen.width;
-		res1=(float)startPoint.y/(float)Screen.height;
+		res0=startPoint.x/(float)Screen.width;
+		res1=startPoint.y/(float)Screen.height;
 
-		res2=(float)endPoinit.x/(float)Screen.width;
-		res3=(float)endPoinit.y/(float)Screen.height;
+		res2=endPoinit.x/(float)Screen.width;
+		res3=endPoinit.y/(float)Screen.height;
 		
 		result.x=res0;result.y=res2;
 		result.z=res1;result.w=res3;
