@@ -29,16 +29,16 @@ public class ShaderMark : MonoBehaviour {
 		// Packs screen fractions as (startX, endX, startY, endY). Start (192,108) on 1920x1080
 		// gives x 0.1 and z 0.1.
 		Vector4 result=new Vector4(0,0,0,0);
-		float res0,res1;
-		float res2,res3;
-		res0=startPoint.x/(float)Screen.width;
-		res1=startPoint.y/(float)Screen.height;
+		float startX,startY;
+		float endX,endY;
+		startX=startPoint.x/(float)Screen.width;
+		startY=startPoint.y/(float)Screen.height;
 
-		res2=endPoinit.x/(float)Screen.width;
-		res3=endPoinit.y/(float)Screen.height;
+		endX=endPoinit.x/(float)Screen.width;
+		endY=endPoinit.y/(float)Screen.height;
 		
-		result.x=res0;result.y=res2;
-		result.z=res1;result.w=res3;
+		result.x=startX;result.y=endX;
+		result.z=startY;result.w=endY;
 		return result;
 	}
 	
