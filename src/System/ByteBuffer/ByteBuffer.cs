@@ -37,7 +37,7 @@ namespace System.ByteBuffer
         {
             get
             {
-                return (ByteOrder)(BYTE_ORDER);
+                return BYTE_ORDER;
             }
             set
             {
