@@ -164,8 +164,7 @@ namespace System.ByteBuffer
         /// </summary>
         public byte PopByte()
         {
-            byte by = this.TEMP_BYTE_ARRAY[this.CURRENT_POSITION++];
-            return by;
+            return this.TEMP_BYTE_ARRAY[this.CURRENT_POSITION++];
         }
 
 
@@ -326,8 +325,7 @@ namespace System.ByteBuffer
         /// </summary>
         public Byte Get(long index)
         {
-            Byte value = TEMP_BYTE_ARRAY[index];
-            return value;
+            return TEMP_BYTE_ARRAY[index];
         }
 
         public void Put(long index, byte value)
