@@ -22,8 +22,7 @@ public class UIScreen
         // gives 853.3/1136 ≈ 0.751, and 1920x1080 gives about 1.0016.
         float scale = width * 1.0f / (height * 1.0f);
 		float svWidth  = BASE_SCREEN_HEIGHT * scale;
-		float relativeScale = svWidth / BASE_SCREEN_WIDTH;
-		return relativeScale;
+		return svWidth / BASE_SCREEN_WIDTH;
 		
 	}
 
@@ -35,8 +34,7 @@ public class UIScreen
         get
         {
             float scale = Screen.width * 1.0f / (Screen.height * 1.0f);
-            float svWidth = BASE_SCREEN_HEIGHT * scale;
-            return svWidth;
+            return BASE_SCREEN_HEIGHT * scale;
         }
     }
 
