@@ -66,8 +66,7 @@ public class WidgetReference : MonoBehaviour
         {
             // Looks the component up by its type name on the named object; returns null if the
             // object is not in the list.
-            Component compent = obj.GetComponent(compName);
-            return compent;
+            return obj.GetComponent(compName);
         }
         return null;
     }
