@@ -108,8 +108,7 @@ namespace prinotor.net
             });
 
 
-            bool isClearWindow = true;
-            return isClearWindow;
+            return true;
         }
 
 
@@ -132,7 +131,7 @@ namespace prinotor.net
         {
             if (buffer != null)
             {
-                byte[] bytes = (byte[])buffer.buffer;
+                byte[] bytes = buffer.buffer;
                 GameCenter.GetInstance().sendMessageToHall(CmdID, bytes, bytes.Length);
             }
             else {
