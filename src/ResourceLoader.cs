@@ -175,12 +175,7 @@ public class ResourceLoader {
 			if (!IsUnderDataPath (filePath)) {
 				GameDebug.LogError(file + " is outside data path..........");
 			} else if (File.Exists (filePath)) {
-				string localFileMd5 = null;
-				if (Application.platform == RuntimePlatform.IPhonePlayer) {
-					localFileMd5 = Util.md5file (filePath);
-				} else {
-					localFileMd5 = Util.md5file (filePath);
-				}
+				string localFileMd5 = Util.md5file (filePath);
 				if (!localFileMd5.Equals (FileMd5)) {
 					fileDownload = true;
 				} else {
@@ -334,12 +329,7 @@ public class ResourceLoader {
 		if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
 		File.WriteAllBytes(filePath, bs);
 
-		string localFileMd5 = null;
-		if (Application.platform == RuntimePlatform.IPhonePlayer) {
-			localFileMd5 = Util.md5file (filePath);
-		} else {
-			localFileMd5 = Util.md5file (filePath);
-		}
+		string localFileMd5 = Util.md5file (filePath);
 
 		if(localFileMd5.Equals(FileMd5))
 		{
