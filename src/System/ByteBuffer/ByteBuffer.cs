@@ -150,13 +150,9 @@ namespace System.ByteBuffer
         public void PushLong(Int64 Num)
         {
 
-            // Only the low 32 bits are written, in Order, so this uses 4 bytes, not 8.
-            if (this.BYTE_ORDER == ByteOrder.ByteOrder_LITTLE_ENDIAN)
-                Num = ((Num & 0xFF) << 24) | ((Num & 0xFF00) << 8) | ((Num >> 8) & 0xFF00) | ((Num >> 24) & 0xFF);
-            this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0xFF000000) >> 24 & 0x000000FF);
-            this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x00FF0000) >> 16 & 0x000000FF);
-            this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x0000FF00) >> 8 & 0x000000FF);
-            this.TEMP_BYTE_ARRAY[this.CURRENT_LENGTH++] = (byte)((Num & 0x000000FF) & 0x000000FF);
+            // Only the low 32 bits are written, in Order, as PushInt writes them, so this uses 4
+            // bytes, not 8.
+            PushInt((uint)Num);
 
         }
         /// <summary>
